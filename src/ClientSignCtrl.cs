@@ -1,0 +1,9 @@
+/// <summary>
+/// Plain record with name and dropid, both null until set.
+/// </summary>
+public class ClientSignCtrl
+{
+	public string name;
+
+	public string dropid;
+}
