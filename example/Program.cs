@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using UnityEngine;
+
+/// <summary>
+/// The start: does the engine's part. It builds the Title scene in code, runs the player loop, and
+/// delivers each line of standard input as a tap, "object message [arg]", the way NGUI's buttons do.
+/// "quit" ends it.
+/// </summary>
+public class Program
+{
+    public static void Main(string[] args)
+    {
+        ConcurrentQueue<string> taps = new ConcurrentQueue<string>();
+        Thread reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                taps.Enqueue(line.Trim());
+            }
+            taps.Enqueue("quit");
+        });
+        reader.IsBackground = true;
+        reader.Start();
+
+        Scenes.Start();
+        while (!PlayerLoop.quitRequested)
+        {
+            PlayerLoop.Run(0.1f);
+            string tap;
+            while (taps.TryDequeue(out tap))
+            {
+                if (tap == "quit")
+                {
+                    return;
+                }
+                Tap(tap);
+            }
+        }
+    }
+
+    /// <summary>
+    /// "object message [arg]": SendMessage of message on the named object, as a button tap does.
+    /// </summary>
+    public static void Tap(string tap)
+    {
+        string[] parts = tap.Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length < 2)
+        {
+            return;
+        }
+        GameObject target = GameObject.Find(parts[0]);
+        if (target == null)
+        {
+            Console.WriteLine("no object " + parts[0]);
+            return;
+        }
+        if (parts.Length > 2)
+        {
+            target.SendMessage(parts[1], parts[2]);
+        }
+        else
+        {
+            target.SendMessage(parts[1]);
+        }
+    }
+}

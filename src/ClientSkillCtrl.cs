@@ -1,0 +1,8 @@
+/// <summary>
+/// 技能配置记录。
+/// </summary>
+public class ClientSkillCtrl
+{
+    public string icon;
+    public int quality;
+}

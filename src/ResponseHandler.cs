@@ -1,0 +1,1 @@
+public delegate void ResponseHandler(Response res);

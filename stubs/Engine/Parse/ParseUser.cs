@@ -1,0 +1,52 @@
+// Stand-in for the Parse SDK's ParseUser (sign-in service; not rebuilt, accounts live in memory).
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Parse
+{
+    public class ParseUser
+    {
+        static readonly Dictionary<string, (string password, string email, string objectId)> accounts = new Dictionary<string, (string, string, string)>();
+
+        internal string sessionToken;
+
+        public string Username { get; set; }
+        public string Password { get; set; }
+        public string Email { get; set; }
+        public string ObjectId { get; private set; }
+
+        public static ParseUser CurrentUser { get; private set; }
+
+        public Task SignUpAsync()
+        {
+            lock (accounts)
+            {
+                if (string.IsNullOrEmpty(Username)) return Task.FromException(new ParseException(200, "username missing"));
+                if (accounts.ContainsKey(Username)) return Task.FromException(new ParseException(202, "username taken"));
+                ObjectId = Guid.NewGuid().ToString("N").Substring(0, 10);
+                accounts[Username] = (Password, Email, ObjectId);
+                LogIn(this);
+            }
+            return Task.CompletedTask;
+        }
+
+        public static Task<ParseUser> LogInAsync(string username, string password)
+        {
+            lock (accounts)
+            {
+                if (username == null || !accounts.TryGetValue(username, out var a) || a.password != password)
+                    return Task.FromException<ParseUser>(new ParseException(101, "invalid login parameters"));
+                return Task.FromResult(LogIn(new ParseUser { Username = username, Email = a.email, ObjectId = a.objectId }));
+            }
+        }
+
+        public static void LogOut() => CurrentUser = null;
+
+        static ParseUser LogIn(ParseUser user)
+        {
+            user.sessionToken = "r:" + Guid.NewGuid().ToString("N");
+            return CurrentUser = user;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// The game server stand-in's answers for the City requests.
+using System;
+using System.Collections.Generic;
+
+public partial class GameServer
+{
+    private void RegisterCity()
+    {
+    }
+}

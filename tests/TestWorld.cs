@@ -1,0 +1,59 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A fresh world for each test: the player loop reset, the game server stand-in on a free port of
+/// 127.0.0.1, and the core objects of the scenes (InitData, network, confirm) built as the example does.
+/// </summary>
+public class TestWorld : IDisposable
+{
+    public GameServer server;
+
+    public TestWorld()
+    {
+        PlayerLoop.Reset();
+        PlayerPrefs.DeleteAll();
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        server = new GameServer(port);
+        server.Start();
+        NetBase.Host = server.Url;
+        PlayerLoop.sceneLoader = Scenes.Build;
+        Scenes.BuildCore();
+    }
+
+    /// <summary>
+    /// The state the server keeps for this machine's device.
+    /// </summary>
+    public PlayerState Player
+    {
+        get { return server.players[InitData.Instance.deviceId]; }
+    }
+
+    public static void Run(float seconds)
+    {
+        PlayerLoop.Run(seconds);
+    }
+
+    public static bool RunUntil(Func<bool> done, float maxSeconds = 5f)
+    {
+        return PlayerLoop.RunUntil(done, maxSeconds);
+    }
+
+    public static void Tap(string tap)
+    {
+        Program.Tap(tap);
+    }
+
+    public void Dispose()
+    {
+        server.Stop();
+    }
+}
