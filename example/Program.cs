@@ -29,6 +29,7 @@ public class Program
         while (!PlayerLoop.quitRequested)
         {
             PlayerLoop.Run(0.1f);
+            Thread.Sleep(100);
             string tap;
             while (taps.TryDequeue(out tap))
             {

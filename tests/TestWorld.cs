@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
@@ -13,6 +14,11 @@ using Xunit;
 public class TestWorld : IDisposable
 {
     public GameServer server;
+
+    static TestWorld()
+    {
+        Environment.SetEnvironmentVariable("UNITY_PREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-prefs.json"));
+    }
 
     public TestWorld()
     {

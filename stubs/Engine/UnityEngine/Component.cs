@@ -1,0 +1,36 @@
+// Stand-in for UnityEngine.Component (the Unity engine can't be had here).
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject go;
+        internal bool orphan;
+
+        // A component made with `new` (a singleton the game builds itself) gets a hidden object of its own.
+        public GameObject gameObject
+        {
+            get
+            {
+                if (go is null || orphan && go.destroyed)
+                {
+                    orphan = true;
+                    go = new GameObject("~" + GetType().Name) { dontDestroy = true };
+                }
+                return go;
+            }
+        }
+
+        public Transform transform { get { return gameObject.transform; } }
+        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
+        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
+        public bool CompareTag(string tag) { return gameObject.tag == tag; }
+
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            gameObject.SendMessage(methodName, value, options);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for UnityEngine.WWWForm (the Unity engine can't be had here).
+using System.Collections;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class WWWForm
+    {
+        readonly StringBuilder body = new StringBuilder();
+
+        public void AddField(string fieldName, string value)
+        {
+            if (body.Length > 0) body.Append('&');
+            body.Append(WWW.EscapeURL(fieldName)).Append('=').Append(WWW.EscapeURL(value));
+        }
+
+        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+
+        public byte[] data { get { return Encoding.UTF8.GetBytes(body.ToString()); } }
+        public Hashtable headers { get { return new Hashtable { { "Content-Type", "application/x-www-form-urlencoded" } }; } }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for UnityEngine.YieldInstruction, WaitForSeconds and WaitForEndOfFrame (the Unity engine can't be had here).
+namespace UnityEngine
+{
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+}
