@@ -60,11 +60,30 @@ public class Program
         }
         if (parts.Length > 2)
         {
-            target.SendMessage(parts[1], parts[2]);
+            target.SendMessage(parts[1], Arg(parts[2]));
         }
         else
         {
             target.SendMessage(parts[1]);
         }
+    }
+
+    /// <summary>
+    /// A button sends its own GameObject (an argument naming an object), a drag its delta ("x,y").
+    /// </summary>
+    static object Arg(string arg)
+    {
+        GameObject go = GameObject.Find(arg);
+        if (go != null)
+        {
+            return go;
+        }
+        string[] xy = arg.Split(',');
+        float x, y;
+        if (xy.Length == 2 && float.TryParse(xy[0], out x) && float.TryParse(xy[1], out y))
+        {
+            return new Vector2(x, y);
+        }
+        return arg;
     }
 }

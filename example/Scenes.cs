@@ -19,6 +19,7 @@ public static partial class Scenes
         {
             BuildCore();
             BuildTitleLogin();
+            BuildSdk();
             BuildOpening();
             BuildRoleCreation();
         }

@@ -69,7 +69,7 @@ public partial class GameServer
         req.device = ctx.Request.Headers["device"] ?? "";
         req.msg = ctx.Request.Headers["msg"];
         req.action = path.Length > 1 ? path[1] : "";
-        req.args = path.Length > 2 ? Array.ConvertAll(path[2..], Uri.UnescapeDataString) : new string[0];
+        req.args = path.Length > 2 ? Array.ConvertAll(path[2..], a => Uri.UnescapeDataString(a.Replace("+", " "))) : new string[0];
         string reply;
         Func<Request, string> route;
         lock (players)
