@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using Facebook;
+using Parse;
+using UnityEngine;
+using Xunit;
+
+public class GooglePlayTests : IDisposable
+{
+    readonly TestWorld w = new TestWorld();
+
+    public GooglePlayTests()
+    {
+        GameUI_Title_LoginSelect.enSdkBindStatus = string.Empty;
+        ParseUser.LogOut();
+        FB.Logout();
+        NetworkGameObject.strs.Clear();
+    }
+
+    public void Dispose()
+    {
+        w.Dispose();
+    }
+
+    // A player with a role (a login goes on to the City); registered: the server knows the device.
+    PlayerState Returning(bool registered = false)
+    {
+        return w.server.players[InitData.Instance.deviceId] = new PlayerState { name = "Lin", playerLevel = 5, bindStatus = registered ? "1" : null };
+    }
+
+    // The Title scene's start: SDKManager (ENGOOGLEPLAY) inits AfGooglePlayManager and logs in; the login select opens.
+    static GameUI_Title_LoginSelect Start()
+    {
+        Scenes.BuildTitleLogin();
+        Scenes.BuildSdk();
+        Assert.True(TestWorld.RunUntil(() => GameUI_Title.Ins.loginSelect.gameObject.activeSelf));
+        return GameUI_Title.Ins.loginSelect;
+    }
+
+    static bool InCity()
+    {
+        return TestWorld.RunUntil(() => Application.loadedLevelName == "City");
+    }
+
+    [Fact]
+    public void DeviceCheck_UnknownDeviceRegistered_LoginSelectOpens_EnLoginHookedOnce()
+    {
+        PlayerState p = Returning();
+        Start();
+        Assert.Equal("5", GameUI_Title_LoginSelect.enSdkBindStatus);
+        Assert.True(TestWorld.RunUntil(() => p.bindStatus == "1"));
+        Assert.False(GameUI_Title.Ins.login.gameObject.activeSelf);
+
+        SDKManager.ins.platformBaseIns.Login();
+        Assert.True(TestWorld.RunUntil(() => GameUI_Title_LoginSelect.enSdkBindStatus == "1"));
+        TestWorld.Tap("LoginSelect ClickLoginBt");
+        Assert.True(InCity());
+        TestWorld.Run(0.5f);
+        Assert.Equal(1, p.logins);
+    }
+
+    [Fact]
+    public void GuestLogin_SdkLoginWithDeviceId_PrefsSaved_ParseAccountMade()
+    {
+        PlayerState p = Returning();
+        Start();
+        TestWorld.Tap("LoginSelect ClickGuestBt");
+        TestWorld.Tap("LoginSelect ClickLoginBt");
+        Assert.True(InCity());
+        string id = InitData.Instance.deviceId;
+        Assert.Equal(id, p.uuId);
+        Assert.Equal("27", p.platformType);
+        Assert.Equal(id, PlayerPrefs.GetString("EnLoginName"));
+        Assert.True(TestWorld.RunUntil(() => ParseUser.CurrentUser != null));
+        Assert.Equal(id, ParseUser.CurrentUser.Username);
+    }
+
+    [Fact]
+    public void RegisterAndPlay_ChecksInput_ThenSignsUpAndLogsInByEmail()
+    {
+        PlayerState p = Returning();
+        Start();
+        TestWorld.Tap("Title ClickRegisterBt");
+        GameUI_Title_Regist regist = GameUI_Title.Ins.regist;
+        Assert.True(regist.gameObject.activeSelf);
+        Assert.False(GameUI_Title.Ins.loginSelect.gameObject.activeSelf);
+
+        TestWorld.Tap("Regist ClickRegistPlayBt");
+        Assert.Equal("Please input email.", GameUI_Confirm.Ins.label.text);
+        string name = Guid.NewGuid().ToString("N") + "@mail.com";
+        regist.nameLabel.text = name;
+        regist.passLabel.text = "pass1";
+        regist.passAgainLabel.text = "pass2";
+        TestWorld.Tap("Regist ClickRegistPlayBt");
+        Assert.Equal("Passwords do not match.", GameUI_Confirm.Ins.label.text);
+        Assert.Equal(0, p.logins);
+
+        regist.passAgainLabel.text = "pass1";
+        TestWorld.Tap("Regist ClickRegistPlayBt");
+        Assert.True(InCity());
+        Assert.Equal(1, p.logins);
+        Assert.Equal(name, ParseUser.CurrentUser.Username);
+        Assert.Equal(3, PlayerPrefs.GetInt("EnLoginType"));
+        Assert.Equal(name, PlayerPrefs.GetString("EnLoginName"));
+        Assert.Equal("pass1", PlayerPrefs.GetString("EnLoginPass"));
+    }
+
+    [Fact]
+    public void EmailLogin_WrongPasswordFailsAndHidesCover_RightOneLogsIn()
+    {
+        string name = Guid.NewGuid().ToString("N") + "@mail.com";
+        new ParseUser { Username = name, Password = "right", Email = name }.SignUpAsync().Wait();
+        ParseUser.LogOut();
+        PlayerState p = Returning();
+        GameUI_Title_LoginSelect select = Start();
+        TestWorld.Tap("LoginSelect ClickEmailBt");
+        select.nameLabel.text = name;
+        select.passLabel.text = "wrong";
+        TestWorld.Tap("LoginSelect ClickLoginBt");
+        GameObject cover = GameUI_NetingEx.Ins.cover;
+        Assert.True(cover.activeSelf);
+        Assert.True(TestWorld.RunUntil(() => GameUI_Confirm.Ins.root.activeSelf));
+        Assert.Equal("Login was failed.", GameUI_Confirm.Ins.label.text);
+        Assert.False(cover.activeSelf);
+        Assert.Equal(0, p.logins);
+
+        TestWorld.Tap("ConfirmUI ClickConfirm");
+        select.passLabel.text = "right";
+        TestWorld.Tap("LoginSelect ClickLoginBt");
+        Assert.True(InCity());
+        Assert.Equal(1, p.logins);
+        Assert.Equal(3, PlayerPrefs.GetInt("EnLoginType"));
+        Assert.Equal("right", PlayerPrefs.GetString("EnLoginPass"));
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void FacebookLogin_AutoKeepsSession_OtherwiseSignsInAgain(bool auto)
+    {
+        FB.Login("email", null);
+        string token = FB.AccessToken;
+        PlayerState p = Returning(auto);
+        if (auto)
+        {
+            PlayerPrefs.SetInt("EnLoginType", 2);
+            PlayerPrefs.SetString("EnLoginName", "old name");
+        }
+        GameUI_Title_LoginSelect select = Start();
+        Assert.Equal(auto ? "old name" : "", select.nameLabel.text);
+        if (!auto)
+        {
+            TestWorld.Tap("LoginSelect ClickFacebookBt");
+        }
+        Assert.Equal(auto ? EnLoginType.FackbookAutoLogin : EnLoginType.FacebookLogin, select.enLoginType);
+        TestWorld.Tap("LoginSelect ClickLoginBt");
+        Assert.True(InCity());
+        Assert.Equal(FB.standInUserName, select.nameLabel.text);
+        Assert.Equal(FB.standInUserName, PlayerPrefs.GetString("EnLoginName"));
+        Assert.Equal(2, PlayerPrefs.GetInt("EnLoginType"));
+        Assert.Equal(ParseUser.CurrentUser.ObjectId, p.userId);
+        Assert.Equal(auto, FB.AccessToken == token);
+    }
+
+    [Fact]
+    public void Purchase_UnpaidCreditsNothing_PaidIsCheckedAndCredited_InventoryConsumed()
+    {
+        PlayerState p = Returning();
+        Start();
+        TestWorld.Tap("LoginSelect ClickLoginBt");
+        Assert.True(InCity());
+        AfGooglePlayManager gp = (AfGooglePlayManager)SDKManager.ins.platformBaseIns;
+
+        gp.Pay(new OrderInfo { productId = "gem_300", orderId = "PO1" });
+        TestWorld.Run(0.5f);
+        Assert.Contains(NetworkGameObject.strs, s => s.StartsWith("purchaseFailedEvent: purchase not paid"));
+        Assert.Equal(0, p.gem);
+        Assert.Equal(0, GamePlayer.Instance.data.gem);
+
+        GoogleIAB.markPaidForTest("gem_300");
+        gp.Pay(new OrderInfo { productId = "gem_300", orderId = "PO2" });
+        Assert.True(TestWorld.RunUntil(() => GamePlayer.Instance.data.gem == 300));
+        Assert.Equal(2, GamePlayer.Instance.data.vipLevel);
+        Assert.Equal(300, GamePlayer.Instance.data.vipCharge);
+        Assert.Equal(300, p.gem);
+
+        // Paid, then the game stopped before consuming: the next inventory query consumes and credits it.
+        gp.enabled = false;
+        GoogleIAB.markPaidForTest("gem_60");
+        gp.Pay(new OrderInfo { productId = "gem_60", orderId = "PO3" });
+        gp.enabled = true;
+        gp.AfGooglePlayManagerQueryInventory(new List<string> { "gem_60" });
+        Assert.True(TestWorld.RunUntil(() => GamePlayer.Instance.data.gem == 360));
+        Assert.Equal(360, p.vipCharge);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void GooglePayCheck_CreditsOnce_RejectsUnknownProductAndMismatchedReceipt()
+    {
+        PlayerState p = Returning();
+        Func<string, string, string, MyCtrl> send = (sku, order, receiptSku) =>
+        {
+            MyCtrl reply = null;
+            ServerHelper.Instance.RequestGooglePay(new GooglePurchase
+            {
+                productId = sku, orderId = order, purchaseToken = "t1", signature = "s",
+                originalJson = "{\"orderId\":\"" + order + "\",\"productId\":\"" + receiptSku + "\",\"purchaseToken\":\"t1\",\"purchaseState\":0}"
+            }, res => reply = JsonUtil.DeserializeObject<MyCtrl>(res.value));
+            Assert.True(TestWorld.RunUntil(() => reply != null));
+            return reply;
+        };
+        Assert.Equal(1, send("gem_60", "GPA.1", "gem_60").status);
+        MyCtrl again = send("gem_60", "GPA.1", "gem_60");
+        Assert.Equal(0, again.status);
+        Assert.Equal(60, again.gems);
+        Assert.Equal(0, send("gem_1", "GPA.2", "gem_1").status);
+        Assert.Equal(0, send("gem_6480", "GPA.3", "gem_60").status);
+        Assert.Equal(60, p.gem);
+        Assert.Equal(1, p.vipLevel);
+    }
+}
