@@ -126,6 +126,7 @@ public class BeginAnimationDialogue : MonoBehaviour
 
     private void ClickFiledLabel()
     {
+        StopCoroutine("BeginFieldDialgoue");
         //文字读完直接读下一段
         if (label_FieldFont.text.Length == arry_CurrentDialogue[currentDialgoueIndex].info.Length)
         {
@@ -133,7 +134,6 @@ public class BeginAnimationDialogue : MonoBehaviour
         }
         else
         {
-            StopCoroutine("BeginFieldDialgoue");
             label_FieldFont.text = arry_CurrentDialogue[currentDialgoueIndex].info;
         }
     }
