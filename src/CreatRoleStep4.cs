@@ -97,6 +97,8 @@ public class CreatRoleStep4 : CreatRoleStepBase
 
 		CurSelect = ob.GetComponent<SelectRole_Bt_UI>();
 		CurSelect.SelectRole();
+		CurrentIndex = CurSelect.Select_Role_ID;
+		SetRoleInfo();
 		Role_Dialogue.SetActive(false);
 	}
 

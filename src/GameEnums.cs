@@ -20,7 +20,8 @@ public enum GameErrorType
     ARENA_SCORE_NOT_GENERATED_WARN = 3,
     PLAYER_NOT_FOUND = 4,
     NOT_ENOUGH = 5,
-    BAD_REQUEST = 6
+    BAD_REQUEST = 6,
+    NAME_EXIST = 7
 }
 
 public enum GameLanguage
