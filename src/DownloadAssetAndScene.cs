@@ -80,6 +80,7 @@ public class DownloadAssetAndScene : MonoBehaviour
 				if (bundleData.type == BundleType.BattleField)
 				{
 					bundleObj.loadBattleFieldOKCallBack += new BundleObj.LoadBattleFieldOKCallBack(this.LoadMapOKCallBack);
+					bundleObj.timeOutCallBack += new BundleObj.TimeOutCallBack(this.TimeOutCallBack);
 					bundleObj.Load(BundleType.BattleField, bundleData.modName);
 				}
 				else if (bundleData.type == BundleType.Pet)

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 
 /// <summary>
-/// 关卡战斗入口：进入战斗（取战斗数据后载入战斗场景）和扫荡。
+/// 关卡战斗入口：进入战斗（取战斗数据、下载资源后载入战斗场景）和扫荡。
 /// </summary>
 public class GameUI_GameBattle : MonoBehaviour
 {
@@ -32,7 +33,15 @@ public class GameUI_GameBattle : MonoBehaviour
         GamePlayer.Instance.data.st = (int)reply["st"];
         FightData.Ins.InitPlayerData(reply["player"].ToObject<FightDataCtrl>());
         FightData.Ins.InitPVEEnemyData(reply["enemy"].ToObject<List<FightDataCtrl>>());
-        Application.LoadLevel(battleScene);
+        // 先下载双方宠物和战场，全部下完后由 GameUI_CallBack 载入战斗场景。
+        List<BundleData> bundles = new List<BundleData>();
+        foreach (FightDataCtrl side in FightData.Ins.enemyPVEFightDatas.Concat(new[] { FightData.Ins.playerFightDatas }))
+        {
+            bundles.AddRange(side.fighters.Select(f => new BundleData { type = BundleType.Pet, modName = f.cardId }));
+        }
+        bundles.Add(new BundleData { type = BundleType.BattleField, modName = (string)res.args[0] });
+        GameUI_CallBack.Instance.waitLevel = battleScene;
+        DownloadAssetAndScene.ins.StartLoad(bundles);
     }
 
     /// <summary>

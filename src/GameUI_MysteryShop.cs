@@ -177,20 +177,21 @@ public class GameUI_MysteryShop : GameUI
 		{
 			// ★【未购买，继续购买】★
 			ClientMysteryShopCtrl ctrl = ClientMysteryShop.Instance.dic[ itemData.flag ];
+			int price = ctrl.price;
 			if(GameActivities.Instance.CanMystery)
 			{
 				// MysteryDiscount is a percentage, so 80 gives 0.8. A price of 99 becomes 79,
-				// because the cast truncates 79.2.
+				// because the cast truncates 79.2. The config row keeps its own price.
 				double discount = GameActivities.Instance.MysteryDiscount/100.0;
-				ctrl.price = (int)(ctrl.price * discount);
+				price = (int)(ctrl.price * discount);
 			}
 			switch(ctrl.payType)
 			{
 			case 1 :
-				if(GamePlayer.Instance.data.crystal >= ctrl.price)
+				if(GamePlayer.Instance.data.crystal >= price)
 				{
 					//  ★【当钱够，继续买】★
-					ServerActivities.Instance.BuyInMystery(ctrl.payType, ctrl.price, itemObj.index, itemData.flag);
+					ServerActivities.Instance.BuyInMystery(ctrl.payType, price, itemObj.index, itemData.flag);
 				}
 				else
 				{
@@ -200,10 +201,10 @@ public class GameUI_MysteryShop : GameUI
 				}
 				break;
 			case 2 :
-				if(GamePlayer.Instance.data.gem >= ctrl.price)
+				if(GamePlayer.Instance.data.gem >= price)
 				{
 					//  ★【当钱够，继续买】★
-					ServerActivities.Instance.BuyInMystery(ctrl.payType, ctrl.price, itemObj.index, itemData.flag);
+					ServerActivities.Instance.BuyInMystery(ctrl.payType, price, itemObj.index, itemData.flag);
 				}
 				else
 				{
@@ -213,10 +214,10 @@ public class GameUI_MysteryShop : GameUI
 				}
 				break;
 			case 3 :
-				if(GamePlayer.Instance.data.money >= ctrl.price)
+				if(GamePlayer.Instance.data.money >= price)
 				{
 					//  ★【当钱够，继续买】★
-					ServerActivities.Instance.BuyInMystery(ctrl.payType, ctrl.price, itemObj.index, itemData.flag);
+					ServerActivities.Instance.BuyInMystery(ctrl.payType, price, itemObj.index, itemData.flag);
 				}
 				else
 				{

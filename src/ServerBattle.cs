@@ -48,6 +48,7 @@ public class ServerBattle
         p.AddPair("battle");
         p.AddPair(battleId);
         p.AddPair(fieldId);
+        p.AddArg(battleId);
         ServerHelper.Instance.Send(404, p, handler);
     }
 

@@ -98,6 +98,15 @@ public class AssetsTests
                 Assert.True(ModxIO.Ins.models.ContainsKey("pet_slow1"));
                 Assert.True(ModxIO.Ins.models.ContainsKey("pet_slow2"));
                 Assert.False(GameUI_Confirm.Ins.root.activeSelf);
+
+                // a slow battlefield alone asks too
+                w.server.bundleDelayMs["field_slow"] = 5000;
+                GameUI_CallBack.Instance.waitLevel = "Fight";
+                DownloadAssetAndScene.ins.StartLoad(new List<BundleData> { new BundleData { type = BundleType.BattleField, modName = "field_slow" } });
+                Assert.True(TestWorld.RunUntil(() => GameUI_Confirm.Ins.root.activeSelf));
+                w.server.bundleDelayMs.Clear();
+                TestWorld.Tap("ConfirmUI ClickConfirm");
+                Assert.True(TestWorld.RunUntil(() => levels.Count == 2));
             }
             finally
             {

@@ -63,6 +63,8 @@ public class CityTests : IDisposable
 
         TestWorld.Tap("0-88 ClickGoFight");
         Assert.True(TestWorld.RunUntil(() => Application.loadedLevelName == "Battle"));
+        // both sides' pets and the battlefield were downloaded before the battle scene
+        Assert.True(ModxIO.Ins.models.ContainsKey("pe10001") && ModxIO.Ins.models.ContainsKey("ba10001"));
         Assert.Equal(12, FightData.Ins.playerFightDatas.fighters[0].level);
         Assert.Equal(1, w.Player.fields["ba10001"]["fi_2"].count);
         Assert.Equal(29, w.Player.st);
@@ -154,6 +156,7 @@ public class CityTests : IDisposable
         buy(4);
         Assert.True(TestWorld.RunUntil(() => shop.itemList[4].itemCount.text == "0"));
         Assert.Equal(21, w.Player.gem);
+        Assert.Contains(ClientMysteryShop.Instance.dic.Values, c => c.price == 99);
     }
 
     [Fact]

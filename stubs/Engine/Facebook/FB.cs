@@ -2,6 +2,8 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 
 namespace Facebook
@@ -35,7 +37,7 @@ namespace Facebook
             UserId = (BitConverter.ToUInt64(SHA256.HashData(Encoding.UTF8.GetBytes(standInUserName))) % 1000000000000000UL).ToString();
             AccessToken = "EAA" + Guid.NewGuid().ToString("N");
             IsLoggedIn = true;
-            callback?.Invoke(new FBResult(JsonConvert.SerializeObject(new { is_logged_in = true, user_id = UserId, access_token = AccessToken })));
+            Later(callback, new FBResult(JsonConvert.SerializeObject(new { is_logged_in = true, user_id = UserId, access_token = AccessToken })));
         }
 
         public static void Logout()
@@ -49,7 +51,13 @@ namespace Facebook
             FBResult result = !IsLoggedIn ? new FBResult(null, "not logged in")
                 : method == HttpMethod.GET && query.Split('?')[0] == "/me" ? new FBResult(JsonConvert.SerializeObject(new { id = UserId, name = standInUserName }))
                 : new FBResult(null, "unsupported request " + method + " " + query + " (Facebook stand-in)");
-            callback?.Invoke(result);
+            Later(callback, result);
+        }
+
+        // The SDK answers later, as the real one does: on the caller's scheduler (the player loop's), after the call returns.
+        static void Later(FacebookDelegate callback, FBResult result)
+        {
+            Task.Factory.StartNew(() => callback?.Invoke(result), CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Current);
         }
     }
 }

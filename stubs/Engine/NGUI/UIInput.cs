@@ -1,7 +1,12 @@
-// Stand-in for NGUI's UIInput (NGUI can't be had here): the host types by setting text.
+// Stand-in for NGUI's UIInput (NGUI can't be had here): typed text arrives as OnInput, as NGUI's UICamera sends it.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
     public string text = "";
+
+    void OnInput(string input)
+    {
+        text += input;
+    }
 }
