@@ -15,7 +15,7 @@ public static partial class Scenes
         fastBuy.priceLabel = Add<UILabel>("FastBuyPrice", fastBuy.root);
 
         GameObject stages = Obj("Stages");
-        foreach (string fieldId in ClientBattleData.Instance.battleDic["ba10001"].Keys)
+        foreach (string fieldId in ClientBattleData.Instance.dic["ba10001"].Keys)
         {
             BuildStagePanel(fieldId, stages).Init("ba10001", fieldId, false);
         }

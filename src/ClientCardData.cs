@@ -1,42 +1,12 @@
-using UnityEngine;
-using System.Collections.Generic;
-
-public class ClientCardData : ClientDataBase
+public class ClientCardData : ClientDicData<ClientCardData, ClientCardCtrl>
 {
-    private static ClientCardData instance;
-
-    public Dictionary<string, ClientCardCtrl> cardDic;
-
-    private string key = "card_md5";
-
-    public static ClientCardData Instance
+    public ClientCardData()
     {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new ClientCardData();
-            }
-            return instance;
-        }
-    }
-
-    public override void Init()
-    {
-        base.Init();
-        InitData.Instance.clientDataList.Add(this);
-        cardDic = new Dictionary<string, ClientCardCtrl>();
-    }
-
-    public override void LoadConfig()
-    {
-        base.LoadConfig();
-        TextAsset ta = (TextAsset)InitData.Instance.bundle.Load(key);
-        cardDic = JsonUtil.DeserializeObject<Dictionary<string, ClientCardCtrl>>(ta.text);
+        key = "card_md5";
     }
 
     public ClientCardCtrl GetClientCardCtrl(string id)
     {
-        return cardDic[id];
+        return dic[id];
     }
 }

@@ -1,42 +1,12 @@
-using UnityEngine;
-using System.Collections.Generic;
-
-public class ClientItemData : ClientDataBase
+public class ClientItemData : ClientDicData<ClientItemData, ClientItemCtrl>
 {
-    private static ClientItemData instance;
-
-    public Dictionary<string, ClientItemCtrl> itemDic;
-
-    private string key = "item_md5";
-
-    public static ClientItemData Instance
+    public ClientItemData()
     {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new ClientItemData();
-            }
-            return instance;
-        }
-    }
-
-    public override void Init()
-    {
-        base.Init();
-        InitData.Instance.clientDataList.Add(this);
-        itemDic = new Dictionary<string, ClientItemCtrl>();
-    }
-
-    public override void LoadConfig()
-    {
-        base.LoadConfig();
-        TextAsset ta = (TextAsset)InitData.Instance.bundle.Load(key);
-        itemDic = JsonUtil.DeserializeObject<Dictionary<string, ClientItemCtrl>>(ta.text);
+        key = "item_md5";
     }
 
     public ClientItemCtrl GetClientItemCtrl(string id)
     {
-        return itemDic[id];
+        return dic[id];
     }
 }

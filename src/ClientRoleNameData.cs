@@ -1,54 +1,24 @@
-using UnityEngine;
-using System.Collections.Generic;
-
 /// <summary>
 /// 角色名表：按性别的随机名字（"sex_1" 男，"sex_2" 女）和名字里不许用的词（"sensitive"）。
 /// </summary>
-public class ClientRoleNameData : ClientDataBase
+public class ClientRoleNameData : ClientDicData<ClientRoleNameData, string[]>
 {
-    private static ClientRoleNameData instance;
-
-    public Dictionary<string, string[]> nameDic;
-
-    private string key = "role_name_md5";
-
-    public static ClientRoleNameData Instance
+    public ClientRoleNameData()
     {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new ClientRoleNameData();
-            }
-            return instance;
-        }
-    }
-
-    public override void Init()
-    {
-        base.Init();
-        InitData.Instance.clientDataList.Add(this);
-        nameDic = new Dictionary<string, string[]>();
-    }
-
-    public override void LoadConfig()
-    {
-        base.LoadConfig();
-        TextAsset ta = (TextAsset)InitData.Instance.bundle.Load(key);
-        nameDic = JsonUtil.DeserializeObject<Dictionary<string, string[]>>(ta.text);
+        key = "role_name_md5";
     }
 
     // 同一个种子得到同一个名字
     public string GetPlayerName(int sex, int seed)
     {
-        string[] names = nameDic["sex_" + sex];
+        string[] names = dic["sex_" + sex];
         return names[new System.Random(seed).Next(names.Length)];
     }
 
     // 返回名字里的第一个屏蔽词，没有则返回空串
     public string CheckSensitiveKeywords(string text)
     {
-        foreach (string word in nameDic["sensitive"])
+        foreach (string word in dic["sensitive"])
         {
             if (text.IndexOf(word, System.StringComparison.OrdinalIgnoreCase) >= 0)
             {

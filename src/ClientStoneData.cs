@@ -1,38 +1,8 @@
-using UnityEngine;
-using System.Collections.Generic;
-
-public class ClientStoneData : ClientDataBase
+public class ClientStoneData : ClientDicData<ClientStoneData, ClientStoneAttributeCtrl[]>
 {
-    private static ClientStoneData instance;
-
-    public Dictionary<string, ClientStoneAttributeCtrl[]> stoneDic;
-
-    private string key = "stone_md5";
-
-    public static ClientStoneData Instance
+    public ClientStoneData()
     {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new ClientStoneData();
-            }
-            return instance;
-        }
-    }
-
-    public override void Init()
-    {
-        base.Init();
-        InitData.Instance.clientDataList.Add(this);
-        stoneDic = new Dictionary<string, ClientStoneAttributeCtrl[]>();
-    }
-
-    public override void LoadConfig()
-    {
-        base.LoadConfig();
-        TextAsset ta = (TextAsset)InitData.Instance.bundle.Load(key);
-        stoneDic = JsonUtil.DeserializeObject<Dictionary<string, ClientStoneAttributeCtrl[]>>(ta.text);
+        key = "stone_md5";
     }
 
     /// <summary>
@@ -40,6 +10,6 @@ public class ClientStoneData : ClientDataBase
     /// </summary>
     public ClientStoneAttributeCtrl GetStoneCtrl(string id, int level)
     {
-        return stoneDic[id][level - 1];
+        return dic[id][level - 1];
     }
 }

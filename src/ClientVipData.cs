@@ -1,38 +1,8 @@
-using UnityEngine;
-using System.Collections.Generic;
-
-public class ClientVipData : ClientDataBase
+public class ClientVipData : ClientDicData<ClientVipData, ClientVipCtrl>
 {
-    private static ClientVipData instance;
-
-    public Dictionary<string, ClientVipCtrl> vipDic;
-
-    private string key = "vip_md5";
-
-    public static ClientVipData Instance
+    public ClientVipData()
     {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new ClientVipData();
-            }
-            return instance;
-        }
-    }
-
-    public override void Init()
-    {
-        base.Init();
-        InitData.Instance.clientDataList.Add(this);
-        vipDic = new Dictionary<string, ClientVipCtrl>();
-    }
-
-    public override void LoadConfig()
-    {
-        base.LoadConfig();
-        TextAsset ta = (TextAsset)InitData.Instance.bundle.Load(key);
-        vipDic = JsonUtil.DeserializeObject<Dictionary<string, ClientVipCtrl>>(ta.text);
+        key = "vip_md5";
     }
 
     /// <summary>
@@ -40,6 +10,6 @@ public class ClientVipData : ClientDataBase
     /// </summary>
     public int GetBuyEnterBattleCount(int vipLevel)
     {
-        return int.Parse(vipDic["buyEnterBattle"].vipList[vipLevel]);
+        return int.Parse(dic["buyEnterBattle"].vipList[vipLevel]);
     }
 }

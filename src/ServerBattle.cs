@@ -27,9 +27,9 @@ public class ServerBattle
     /// </summary>
     public string GetBattleId(string fieldId)
     {
-        foreach (string battleId in ClientBattleData.Instance.battleDic.Keys)
+        foreach (string battleId in ClientBattleData.Instance.dic.Keys)
         {
-            if (ClientBattleData.Instance.battleDic[battleId].ContainsKey(fieldId))
+            if (ClientBattleData.Instance.dic[battleId].ContainsKey(fieldId))
             {
                 return battleId;
             }

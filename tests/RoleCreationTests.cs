@@ -100,7 +100,7 @@ public class RoleCreationTests
         using (new TestWorld())
         {
             CreatRoleStep4 step = StartToStep4();
-            Assert.Contains(step.uiInput.text, ClientRoleNameData.Instance.nameDic["sex_1"]);
+            Assert.Contains(step.uiInput.text, ClientRoleNameData.Instance.dic["sex_1"]);
             AssertRole(1, GameLanguage.LANG_331, GameLanguage.LANG_328, "16");
             TestWorld.Tap("CreatRoleStep4 ChooseNextRole");
             TestWorld.Run(1f);
