@@ -28,6 +28,14 @@ public class GameUI : MonoBehaviour
     }
 
     /// <summary>
+    /// 界面销毁时注销回调，关掉的界面不再收到通知。
+    /// </summary>
+    void OnDestroy()
+    {
+        UnitCallBack();
+    }
+
+    /// <summary>
     /// 界面弹出：有 TweenScale 时从小放大。
     /// </summary>
     public void PlayerUIAnimation()

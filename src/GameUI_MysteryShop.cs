@@ -59,12 +59,6 @@ public class GameUI_MysteryShop : GameUI
 		}
 	}
 	
-	// Unregisters, so a closed shop gets no more server notices.
-	void OnDestroy()
-	{
-		UnitCallBack();
-	}
-	
 	// ★读取配置★
 	public override void Init()
 	{
