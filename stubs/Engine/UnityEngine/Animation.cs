@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         public AnimationClip clip;
 
-        public bool IsPlaying(string name) { return clip != null && clip.name == name; }
         public bool Play(string animation) { clip = new AnimationClip { name = animation }; return true; }
         public void CrossFade(string animation, float fadeLength = 0.3f) { Play(animation); }
     }

@@ -22,6 +22,5 @@ namespace UnityEngine
 
         public Object Load(string name, Type type) { return Load(name); }
 
-        public void Unload(bool unloadAllLoadedObjects) { }
     }
 }

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public class LightmapData
     {
-        public Texture2D lightmapFar, lightmapNear;
+        public Texture2D lightmapFar;
     }
 
     public static class LightmapSettings

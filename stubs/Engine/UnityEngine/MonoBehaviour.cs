@@ -54,10 +54,5 @@ namespace UnityEngine
         {
             PlayerLoop.invokes.RemoveAll(i => i.b == this && (methodName == null || i.m == methodName));
         }
-
-        public bool IsInvoking(string methodName = null)
-        {
-            return PlayerLoop.invokes.Any(i => i.b == this && (methodName == null || i.m == methodName));
-        }
     }
 }

@@ -31,12 +31,6 @@ namespace UnityEngine
             return D.TryGetValue(key, out v) && (v is int || v is long) ? Convert.ToInt32(v) : defaultValue;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            object v;
-            return D.TryGetValue(key, out v) && (v is float || v is double) ? Convert.ToSingle(v) : defaultValue;
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             object v;
@@ -44,10 +38,7 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { D[key] = value; }
-        public static void SetFloat(string key, float value) { D[key] = value; }
         public static void SetString(string key, string value) { D[key] = value; }
-        public static bool HasKey(string key) { return D.ContainsKey(key); }
-        public static void DeleteKey(string key) { D.Remove(key); }
         public static void DeleteAll() { D.Clear(); }
         public static void Save() { File.WriteAllText(FilePath, JsonConvert.SerializeObject(D)); }
 

@@ -20,7 +20,6 @@ namespace UnityEngine
 
         public string url { get; private set; }
         public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1f : 0f; } }
         public string error { get { return done ? err : null; } }
         public byte[] bytes { get { return done ? data ?? new byte[0] : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }

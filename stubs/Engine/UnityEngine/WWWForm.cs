@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.WWWForm (the Unity engine can't be had here).
-using System.Collections;
 using System.Text;
 
 namespace UnityEngine
@@ -17,6 +16,5 @@ namespace UnityEngine
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 
         public byte[] data { get { return Encoding.UTF8.GetBytes(body.ToString()); } }
-        public Hashtable headers { get { return new Hashtable { { "Content-Type", "application/x-www-form-urlencoded" } }; } }
     }
 }
