@@ -18,9 +18,9 @@ public class SDKManager : MonoBehaviour
 
     public class UserInfo
     {
-        public string uuId;
-        public string userId;
-        public string appId;
+        public string uuId = string.Empty;
+        public string userId = string.Empty;
+        public string appId = string.Empty;
     }
 
     void Awake()

@@ -1,5 +1,5 @@
 /// <summary>
-/// 发给服务器的渠道登录/下单信息。money、title 只在下单时用。
+/// 发给服务器的渠道登录/下单信息。money、title、productId 只在下单时用。
 /// </summary>
 public class SDKPackage
 {
@@ -12,4 +12,5 @@ public class SDKPackage
     public string userName;
     public int money;
     public string title;
+    public string productId;
 }

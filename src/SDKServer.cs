@@ -242,6 +242,7 @@ public class SDKServer : MonoBehaviour
                 info.money = money;
                 info.orderId = res.value;
                 info.orderTitle = dealTitle;
+                info.productId = (string)res.args[2];
                 break;
         }
 

@@ -78,7 +78,7 @@ public class ServerHelper
     }
 
     /// <summary>
-    /// 渠道下单；args[0] 为金额，args[1] 为订单标题
+    /// 渠道下单；args[0] 为金额，args[1] 为订单标题，args[2] 为商品
     /// </summary>
     public void SDKRequestPayOrder(SDKPackage package, ResponseHandler handler)
     {
@@ -87,8 +87,10 @@ public class ServerHelper
         AddPackage(param, package);
         param.AddPairNeedCapeURL("money=" + package.money);
         param.AddPairNeedCapeURL("title=" + package.title);
+        param.AddPairNeedCapeURL("productId=" + package.productId);
         param.AddArg(package.money);
         param.AddArg(package.title);
+        param.AddArg(package.productId);
         Send(104, param, handler);
     }
 

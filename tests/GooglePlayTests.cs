@@ -163,22 +163,24 @@ public class GooglePlayTests : IDisposable
     }
 
     [Fact]
-    public void Purchase_UnpaidCreditsNothing_PaidIsCheckedAndCredited_InventoryConsumed()
+    public void Purchase_OrderCarriesProduct_UnpaidCreditsNothing_PaidIsCheckedAndCredited_InventoryConsumed()
     {
         PlayerState p = Returning();
         Start();
+        TestWorld.Tap("LoginSelect ClickGuestBt");
         TestWorld.Tap("LoginSelect ClickLoginBt");
         Assert.True(InCity());
         AfGooglePlayManager gp = (AfGooglePlayManager)SDKManager.ins.platformBaseIns;
+        Action<string> order = sku => SDKServer.Ins.SDKRequestOrderId(new SDKPackage { platformType = "27", money = 5, title = "gems", productId = sku });
 
-        gp.Pay(new OrderInfo { productId = "gem_300", orderId = "PO1" });
-        TestWorld.Run(0.5f);
-        Assert.Contains(NetworkGameObject.strs, s => s.StartsWith("purchaseFailedEvent: purchase not paid"));
+        order("gem_300");
+        Assert.True(TestWorld.RunUntil(() => NetworkGameObject.strs.Exists(s => s.StartsWith("purchaseFailedEvent: purchase not paid"))));
+        Assert.Contains("Pay() info.productId:gem_300 ---  info.orderId:PO000001", NetworkGameObject.strs);
         Assert.Equal(0, p.gem);
         Assert.Equal(0, GamePlayer.Instance.data.gem);
 
         GoogleIAB.markPaidForTest("gem_300");
-        gp.Pay(new OrderInfo { productId = "gem_300", orderId = "PO2" });
+        order("gem_300");
         Assert.True(TestWorld.RunUntil(() => GamePlayer.Instance.data.gem == 300));
         Assert.Equal(2, GamePlayer.Instance.data.vipLevel);
         Assert.Equal(300, GamePlayer.Instance.data.vipCharge);
@@ -187,7 +189,8 @@ public class GooglePlayTests : IDisposable
         // Paid, then the game stopped before consuming: the next inventory query consumes and credits it.
         gp.enabled = false;
         GoogleIAB.markPaidForTest("gem_60");
-        gp.Pay(new OrderInfo { productId = "gem_60", orderId = "PO3" });
+        order("gem_60");
+        TestWorld.Run(0.5f);
         gp.enabled = true;
         gp.AfGooglePlayManagerQueryInventory(new List<string> { "gem_60" });
         Assert.True(TestWorld.RunUntil(() => GamePlayer.Instance.data.gem == 360));
