@@ -404,7 +404,7 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
         GameUI_Confirm.Ins.clickConfirmCallBack -= ConfirmBuyCountCallBack;
         GameUI_Confirm.Ins.clickCancelCallBack -= HandleclickCancelCallBack;
         // Subscribes before sending the request so the reply is not missed; the handler removes
-        // itself on the first reply.
+        // itself on the first reply, and a refused purchase drops it (ServerBattle).
         ServerBattle.Instance.serverBattleBuyCountCallBack += BuyCountCallBack;
         ServerBattle.Instance.BuyBattleFiveCount(FieldId);
     }

@@ -75,6 +75,8 @@ public class ServerBattle
     {
         if (res.errorMsg != GameErrorType.NO_ERROR)
         {
+            // 购买被拒：等这次回复的处理函数不再等，也不往下走
+            serverBattleBuyCountCallBack = null;
             return;
         }
         JObject reply = JsonUtil.DeserializeObject<JObject>(res.value);

@@ -96,6 +96,29 @@ public class CityTests : IDisposable
     }
 
     [Fact]
+    public void QuickFightUseGems_RefusedPurchaseLeavesNoHandler_NextOneSweepsOnce()
+    {
+        Scenes.BuildMessageBox();
+        EnterCity(p => { p.gem = 10; Stage(p, 10, 3); });
+        GameUI_GuanQiaChildCtrl panel = Panel("1-89");
+        TestWorld.Tap("1-89 ClickQuickFightUseGems");
+        TestWorld.Tap("ConfirmUI ClickConfirm");
+        Assert.True(TestWorld.RunUntil(() => GameUI_MessageBox.g_messageBox.root.activeSelf));
+        TestWorld.Tap("MessageBox ClickClose");
+
+        w.Player.gem = 100;
+        TestWorld.Tap("1-89 ClickQuickFightUseGems");
+        TestWorld.Tap("ConfirmUI ClickConfirm");
+        Assert.True(TestWorld.RunUntil(() => Confirm == "Sweep this stage? Times: 5"));
+        TestWorld.Tap("ConfirmUI ClickConfirm");
+        Assert.True(TestWorld.RunUntil(() => panel.Label_CanFightCount.text == "0/15"));
+        TestWorld.Run(0.5f);
+        Assert.False(GameUI_MessageBox.g_messageBox.root.activeSelf);
+        Assert.Equal(100, w.Player.exp);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
     public void QuickFight_NeedsLevelAttemptsAndStamina()
     {
         EnterCity(p => { p.playerLevel = 9; p.st = 3; Stage(p, 5, 3); });
