@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Concurrent;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 
 /// <summary>
 /// The start: does the engine's part. It builds the Title scene in code, runs the player loop, and
 /// delivers each line of standard input as a tap, "object message [arg]", the way NGUI's buttons do.
-/// "quit" ends it.
+/// "quit" ends it through Application.Quit, which saves the PlayerPrefs as Unity does.
 /// </summary>
 public class Program
 {
@@ -35,7 +36,8 @@ public class Program
             {
                 if (tap == "quit")
                 {
-                    return;
+                    Application.Quit();
+                    break;
                 }
                 Tap(tap);
             }
@@ -60,7 +62,7 @@ public class Program
         }
         if (parts.Length > 2)
         {
-            target.SendMessage(parts[1], Arg(parts[2]));
+            target.SendMessage(parts[1], Arg(target, parts[1], parts[2]));
         }
         else
         {
@@ -69,13 +71,24 @@ public class Program
     }
 
     /// <summary>
-    /// A button sends its own GameObject (an argument naming an object), a drag its delta ("x,y").
+    /// A button sends its own GameObject (an argument naming an object), a drag its delta ("x,y"). A
+    /// handler that takes a component gets the named object's one, as the physics engine passes the
+    /// Collider to OnTriggerEnter.
     /// </summary>
-    static object Arg(string arg)
+    static object Arg(GameObject target, string message, string arg)
     {
         GameObject go = GameObject.Find(arg);
         if (go != null)
         {
+            foreach (MonoBehaviour b in target.GetComponentsInChildren<MonoBehaviour>())
+            {
+                MethodInfo m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                Type want = m != null && m.GetParameters().Length == 1 ? m.GetParameters()[0].ParameterType : null;
+                if (b.gameObject == target && want != null && typeof(Component).IsAssignableFrom(want))
+                {
+                    return Array.Find(go.GetComponentsInChildren<Component>(), c => c.gameObject == go && want.IsInstanceOfType(c));
+                }
+            }
             return go;
         }
         string[] xy = arg.Split(',');

@@ -85,8 +85,8 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// The mystery shop: its labels and an item template (icon, name, price, count, buy button "BuyBt")
-    /// that it copies eight times into the table. A buy is `ClickBuy` with the item's BuyBt object.
+    /// The mystery shop: its labels and an item template (icon, name, price, count, buy button) that it
+    /// copies eight times into the table. A buy is `ClickBuy` with the slot's button, BuyBt1 ... BuyBt8.
     /// </summary>
     static void BuildMysteryShop()
     {
@@ -101,7 +101,7 @@ public static partial class Scenes
         item.nameLabel = Add<UILabel>("ItemName", item.gameObject);
         item.priceLabel = Add<UILabel>("ItemPrice", item.gameObject);
         item.itemCount = Add<UILabel>("ItemCount", item.gameObject);
-        Obj("BuyBt", item.gameObject);
+        Add<MysteryBuyButton>("BuyBt", item.gameObject);
         shop.baseItem = item.gameObject;
         g.SetActive(true);
     }

@@ -90,7 +90,6 @@ public class AssetsTests
                 Assert.True(ModxIO.Ins.models.ContainsKey("pet_quick"));
                 Assert.Empty(levels);
 
-                w.server.bundleDelayMs.Clear();
                 TestWorld.Tap("ConfirmUI ClickConfirm");
                 Assert.True(DownloadAssetAndScene.ins.Beloading());
                 Assert.True(TestWorld.RunUntil(() => levels.Count > 0));
@@ -104,7 +103,6 @@ public class AssetsTests
                 GameUI_CallBack.Instance.waitLevel = "Fight";
                 DownloadAssetAndScene.ins.StartLoad(new List<BundleData> { new BundleData { type = BundleType.BattleField, modName = "field_slow" } });
                 Assert.True(TestWorld.RunUntil(() => GameUI_Confirm.Ins.root.activeSelf));
-                w.server.bundleDelayMs.Clear();
                 TestWorld.Tap("ConfirmUI ClickConfirm");
                 Assert.True(TestWorld.RunUntil(() => levels.Count == 2));
             }

@@ -152,12 +152,12 @@ public class CityTests : IDisposable
         Assert.True(TestWorld.RunUntil(() => shop.itemList.Count == 1));
         TestWorld.Run(PlayerLoop.frameTime);
         Assert.Equal(2, shop.itemList.Count);
-        TestWorld.RunUntil(() => shop.itemTable.gameObject.activeSelf);
+        Assert.True(TestWorld.RunUntil(() => GameObject.Find("BuyBt8") != null));
         GameUI_Ctrl_MysteryItem first = shop.itemList[0];
         Assert.Equal("Flame Cub(Shadow) 50 PetIcon/pet_10001", first.nameLabel.text + " " + first.priceLabel.text + " " + first.icon.mainTexture.name);
 
         // slots hold rows 1, 2, 3, 1, 2, ...: 50 crystal, 99 gems, 1000 gold
-        Action<int> buy = i => shop.SendMessage("ClickBuy", shop.itemList[i].transform.Find("BuyBt").gameObject);
+        Action<int> buy = i => TestWorld.Tap("MysteryShop ClickBuy BuyBt" + (i + 1));
         buy(0);
         Assert.True(TestWorld.RunUntil(() => first.itemCount.text == "0"));
         Assert.Equal("10", shop.crystalCount.text);
@@ -213,7 +213,7 @@ public class CityTests : IDisposable
         Transform root = GameObject.Find("CityCameraRoot").transform, point = GameObject.Find("CameraPoint").transform;
         GameObject camera = GameObject.Find("CityCamera");
         camera.SendMessage("OnTriggerEnter", new GameObject("Tree").AddComponent<Collider>());
-        camera.SendMessage("OnTriggerEnter", GameObject.Find("CityBound").GetComponent<Collider>());
+        TestWorld.Tap("CityCamera OnTriggerEnter CityBound");
         TestWorld.Run(0.25f);
         Assert.InRange(root.localRotation.eulerAngles.y, 271f, 359f);
         TestWorld.Run(0.35f);

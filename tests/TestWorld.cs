@@ -18,6 +18,8 @@ public class TestWorld : IDisposable
     static TestWorld()
     {
         Environment.SetEnvironmentVariable("UNITY_PREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-prefs.json"));
+        Environment.SetEnvironmentVariable("PARSE_ACCOUNTS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-parse.json"));
+        File.Delete(Environment.GetEnvironmentVariable("PARSE_ACCOUNTS_FILE"));
     }
 
     public TestWorld()

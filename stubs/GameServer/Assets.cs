@@ -16,9 +16,10 @@ public partial class GameServer
     };
 
     /// <summary>
-    /// Bundle name → milliseconds the CDN waits before sending it.
+    /// Bundle name → milliseconds the CDN waits the first time it sends it; asked for again (a retry), it comes at once.
     /// </summary>
     public Dictionary<string, int> bundleDelayMs = new Dictionary<string, int>();
+    private readonly HashSet<string> bundlesSent = new HashSet<string>();
 
     private void RegisterAssets()
     {
@@ -36,7 +37,7 @@ public partial class GameServer
     private string Bundle(string name, Dictionary<string, string> body)
     {
         int delay;
-        if (bundleDelayMs.TryGetValue(name, out delay))
+        if (bundlesSent.Add(name) && bundleDelayMs.TryGetValue(name, out delay))
         {
             // Waits outside the server's lock, so other requests go on meanwhile.
             Monitor.Exit(players);

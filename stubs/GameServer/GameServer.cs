@@ -25,9 +25,25 @@ public partial class GameServer
         RegisterAssets();
     }
 
+    /// <summary>
+    /// A new player's starting record (JSON in PlayerState's own names), or null: level 0, nothing held.
+    /// </summary>
+    public string newPlayer;
+
+    /// <summary>
+    /// port [--config-version N] [--bundle-delay NAME=MS] [--new-player FILE] (see README).
+    /// </summary>
     public static void Main(string[] args)
     {
         GameServer server = new GameServer(args.Length > 0 ? int.Parse(args[0]) : 8700);
+        for (int i = 1; i + 1 < args.Length; i += 2)
+        {
+            string[] v = args[i + 1].Split('=');
+            if (args[i] == "--config-version") server.configVersion = int.Parse(v[0]);
+            else if (args[i] == "--bundle-delay") server.bundleDelayMs[v[0]] = int.Parse(v[1]);
+            else if (args[i] == "--new-player") server.newPlayer = File.ReadAllText(args[i + 1]);
+            else throw new ArgumentException("unknown setting " + args[i]);
+        }
         server.Start();
         Console.WriteLine("game server on " + server.Url);
         Thread.Sleep(Timeout.Infinite);
@@ -74,10 +90,7 @@ public partial class GameServer
         Func<Request, string> route;
         lock (players)
         {
-            if (!players.TryGetValue(req.device, out req.player))
-            {
-                req.player = players[req.device] = new PlayerState();
-            }
+            req.player = Device(req.device);
             try { reply = routes.TryGetValue(req.action, out route) ? route(req) : Error(6, "unknown request " + req.action); }
             catch (Exception e) { reply = Error(6, e.Message); }
         }

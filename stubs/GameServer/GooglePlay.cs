@@ -32,7 +32,7 @@ public partial class GameServer
         PlayerState p;
         if (!players.TryGetValue(deviceId, out p))
         {
-            p = players[deviceId] = new PlayerState();
+            p = players[deviceId] = newPlayer == null ? new PlayerState() : JsonConvert.DeserializeObject<PlayerState>(newPlayer);
         }
         return p;
     }

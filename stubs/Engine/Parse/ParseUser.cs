@@ -1,13 +1,19 @@
-// Stand-in for the Parse SDK's ParseUser (sign-in service; not rebuilt, accounts live in memory).
+// Stand-in for the Parse SDK's ParseUser (sign-in service; not rebuilt). Parse keeps its accounts on its
+// server; here they are kept in a JSON file named by PARSE_ACCOUNTS_FILE, so a restart still finds them.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
+using Newtonsoft.Json;
 
 namespace Parse
 {
     public class ParseUser
     {
-        static readonly Dictionary<string, (string password, string email, string objectId)> accounts = new Dictionary<string, (string, string, string)>();
+        static readonly string file = Environment.GetEnvironmentVariable("PARSE_ACCOUNTS_FILE") ?? Path.Combine(Path.GetTempPath(), "game-parse-accounts.json");
+        static readonly Dictionary<string, (string password, string email, string objectId)> accounts = File.Exists(file)
+            ? JsonConvert.DeserializeObject<Dictionary<string, (string, string, string)>>(File.ReadAllText(file))
+            : new Dictionary<string, (string, string, string)>();
 
         internal string sessionToken;
 
@@ -26,6 +32,7 @@ namespace Parse
                 if (accounts.ContainsKey(Username)) return Task.FromException(new ParseException(202, "username taken"));
                 ObjectId = Guid.NewGuid().ToString("N").Substring(0, 10);
                 accounts[Username] = (Password, Email, ObjectId);
+                File.WriteAllText(file, JsonConvert.SerializeObject(accounts));
                 LogIn(this);
             }
             return Task.CompletedTask;
