@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -242,13 +243,13 @@ public class CityTests : IDisposable
         Scenes.BuildCityScreens();
         Transform poolRoot = GameObject.Find("PoolRoot").transform;
         TestWorld.Run(0.45f);
-        Assert.Equal(0, poolRoot.childCount);
+        Assert.Empty(poolRoot);
         TestWorld.Run(0.25f);
-        Assert.Equal(10, poolRoot.childCount);
+        Assert.Equal(10, poolRoot.Cast<Transform>().Count());
         for (int i = 0; i < 5; i++)
             Assert.False(ObjectPool.instance.GetObj("Npc").activeSelf);
         Assert.True(ObjectPool.instance.GetObj("Npc").activeSelf);
-        Assert.Equal(5, poolRoot.childCount);
+        Assert.Equal(5, poolRoot.Cast<Transform>().Count());
         Assert.Null(ObjectPool.instance.GetObj("Boss"));
     }
 }

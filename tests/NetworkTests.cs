@@ -60,8 +60,7 @@ public class NetworkTests
             Assert.True(PlayerLoop.quitRequested);
             Assert.NotEqual("City", Application.loadedLevelName);
 
-            PlayerPrefs.Reload();
-            PlayerLoop.Reset();
+            TestWorld.Restart();
             Scenes.BuildCore();
             Assert.Equal(1, InitData.Instance.configVersion);
         }

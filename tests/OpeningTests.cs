@@ -92,7 +92,7 @@ public class OpeningTests
             Assert.False(BeginAnimationDialogue.Ins.fieldFontRoot.activeSelf);
             Assert.Equal(lines[2], label.text);
             Assert.Equal(Lines("Opening_Fight1")[0], BeginAnimationDialogue.Ins.base_Npc.label.text);
-            Assert.Equal("Idle_1", BeginFirstFightCtrl.Ins.playerRoot.GetComponentInChildren<Animation>().clip.name);
+            Assert.Equal("Idle_1", BeginFirstFightCtrl.Ins.playerRoot.GetComponentsInChildren<Animation>()[0].clip.name);
             Assert.Empty(PlayerLoop.errors);
         }
     }

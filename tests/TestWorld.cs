@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -52,7 +53,20 @@ public class TestWorld : IDisposable
 
     public static bool RunUntil(Func<bool> done, float maxSeconds = 5f)
     {
-        return PlayerLoop.RunUntil(done, maxSeconds);
+        for (float t = 0; !done() && t < maxSeconds && !PlayerLoop.quitRequested; t += PlayerLoop.frameTime)
+        {
+            PlayerLoop.Run(PlayerLoop.frameTime);
+        }
+        return done();
+    }
+
+    /// <summary>
+    /// A new start of the game: the scenes go, and PlayerPrefs forget what was not saved (the file is read again).
+    /// </summary>
+    public static void Restart()
+    {
+        typeof(PlayerPrefs).GetField("prefs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        PlayerLoop.Reset();
     }
 
     public static void Tap(string tap)

@@ -4,11 +4,10 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour
 {
     public float duration = 1f;
-    public float delay;
     public GameObject eventReceiver;
     public string callWhenFinished;
 
-    float factor, waited;
+    float factor;
     int dir = 1;
 
     protected UITweener() { enabled = false; }
@@ -18,7 +17,6 @@ public abstract class UITweener : MonoBehaviour
     public void Play(bool forward)
     {
         dir = forward ? 1 : -1;
-        waited = 0f;
         enabled = true;
     }
 
@@ -30,7 +28,6 @@ public abstract class UITweener : MonoBehaviour
 
     void Update()
     {
-        if ((waited += Time.deltaTime) <= delay) return;
         factor = Mathf.Clamp01(factor + (duration > 0f ? Time.deltaTime / duration : 1f) * dir);
         Sample(factor);
         if (factor > 0f && factor < 1f) return;

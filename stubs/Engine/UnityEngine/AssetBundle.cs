@@ -19,8 +19,5 @@ namespace UnityEngine
             string file = Path.Combine(folder, name + ".json");
             return File.Exists(file) ? new TextAsset { name = name, text = File.ReadAllText(file) } : null;
         }
-
-        public Object Load(string name, Type type) { return Load(name); }
-
     }
 }

@@ -76,7 +76,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return comps.OfType<T>().FirstOrDefault(); }
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>() { return Subtree().SelectMany(g => g.comps).OfType<T>().ToArray(); }
         public bool CompareTag(string tag) { return this.tag == tag; }
 

@@ -139,10 +139,5 @@ namespace UnityEngine
             GameObject g = target as GameObject ?? (target as Component)?.gameObject;
             if (g) g.dontDestroy = true;
         }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return PlayerLoop.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps).OfType<T>().FirstOrDefault();
-        }
     }
 }

@@ -32,12 +32,6 @@ namespace UnityEngine
             for (int i = 0; i < n && !quitRequested; i++) Frame();
         }
 
-        public static bool RunUntil(Func<bool> done, float maxSeconds)
-        {
-            for (float t = 0; !done() && t < maxSeconds && !quitRequested; t += frameTime) Frame();
-            return done();
-        }
-
         public static void Reset()
         {
             Safe(() =>
@@ -57,7 +51,6 @@ namespace UnityEngine
             clock = 0;
             Time.time = Time.deltaTime = 0;
             Time.frameCount = 0;
-            Time.timeScale = 1;
             Application.loadedLevelName = "";
         }
 
@@ -67,7 +60,7 @@ namespace UnityEngine
             while (WWW.finished.Wait(0)) { }
             if (WWW.pending > 0) WWW.finished.Wait(TimeSpan.FromSeconds(frameTime));
             Time.frameCount++;
-            Time.deltaTime = frameTime * Time.timeScale;
+            Time.deltaTime = frameTime;
             clock += Time.deltaTime;
             Time.time = (float)clock;
             Safe(FrameBody);

@@ -41,8 +41,5 @@ namespace UnityEngine
         public static void SetString(string key, string value) { D[key] = value; }
         public static void DeleteAll() { D.Clear(); }
         public static void Save() { File.WriteAllText(FilePath, JsonConvert.SerializeObject(D)); }
-
-        // Forgets what was not saved and reads the file again at the next use, as a new start of the game does.
-        public static void Reload() { prefs = null; }
     }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
 
-        public static Object Load(string path) { return Load(path, typeof(GameObject)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
         // A GameObject (a model's prefab) carries an Animation; it stays out of the scene until instantiated.

@@ -13,8 +13,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         public Transform parent { get { return p; } set { SetParent(value); } }
-        public Transform root { get { return p == null ? this : p.root; } }
-        public int childCount { get { return children.Count; } }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public Vector3 position

@@ -18,7 +18,6 @@ namespace UnityEngine
         byte[] data;
         string err;
 
-        public string url { get; private set; }
         public bool isDone { get { return done; } }
         public string error { get { return done ? err : null; } }
         public byte[] bytes { get { return done ? data ?? new byte[0] : new byte[0]; } }
@@ -29,7 +28,6 @@ namespace UnityEngine
         // A body makes it a POST, sent with each header's value as a string.
         public WWW(string url, byte[] postData, Hashtable headers)
         {
-            this.url = url;
             var req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
             if (postData != null)
             {

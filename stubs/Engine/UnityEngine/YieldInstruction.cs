@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.YieldInstruction, WaitForSeconds and WaitForEndOfFrame (the Unity engine can't be had here).
+// Stand-in for UnityEngine.YieldInstruction and WaitForSeconds (the Unity engine can't be had here).
 namespace UnityEngine
 {
     public class YieldInstruction { }
@@ -8,6 +8,4 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 }

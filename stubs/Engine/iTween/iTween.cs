@@ -1,16 +1,15 @@
-// Stand-in for iTween (the plug-in can't be had here): RotateTo turns the target over "time", then sends "oncomplete".
+// Stand-in for iTween (the plug-in can't be had here): RotateTo turns the target to "y" over "time", then sends "oncomplete".
 using System;
 using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInOutSine }
+    public enum EaseType { easeInOutSine }
 
     Hashtable args;
     Vector3 from, to;
     float time = 1f, elapsed;
-    bool local;
 
     public static Hashtable Hash(params object[] args)
     {
@@ -24,23 +23,18 @@ public class iTween : MonoBehaviour
         for (iTween old; (old = target.GetComponent<iTween>()) != null; ) DestroyImmediate(old);
         iTween t = target.AddComponent<iTween>();
         t.args = args;
-        t.local = args["islocal"] is bool b && b;
-        t.from = t.to = t.local ? target.transform.localEulerAngles : target.transform.eulerAngles;
-        if (args["rotation"] is Vector3 r) t.to = r;
-        if (args.ContainsKey("x")) t.to.x = Convert.ToSingle(args["x"]);
-        if (args.ContainsKey("y")) t.to.y = Convert.ToSingle(args["y"]);
-        if (args.ContainsKey("z")) t.to.z = Convert.ToSingle(args["z"]);
-        if (args.ContainsKey("time")) t.time = Convert.ToSingle(args["time"]);
+        t.from = t.to = target.transform.eulerAngles;
+        t.to.y = Convert.ToSingle(args["y"]);
+        t.time = Convert.ToSingle(args["time"]);
     }
 
+    // easeInOutSine, the one ease the game asks for.
     void Update()
     {
         elapsed += Time.deltaTime;
         float f = time > 0f ? Mathf.Clamp01(elapsed / time) : 1f;
-        float k = args["easetype"] is EaseType e && e == EaseType.linear ? f : -0.5f * (Mathf.Cos(Mathf.PI * f) - 1f);
-        Vector3 v = f < 1f ? Vector3.Lerp(from, to, k) : to;
-        if (local) transform.localEulerAngles = v;
-        else transform.eulerAngles = v;
+        float k = -0.5f * (Mathf.Cos(Mathf.PI * f) - 1f);
+        transform.eulerAngles = f < 1f ? Vector3.Lerp(from, to, k) : to;
         if (f < 1f) return;
         enabled = false;
         Destroy(this);
