@@ -4,8 +4,9 @@ public static partial class Scenes
 {
     /// <summary>
     /// Builds the Title scene's role creation (Role creation issue), hidden until CreatRoleSystem.StartCreatRole.
-    /// Taps: "CreatRoleDialogue GoNextDialogue"; "Role1".."Role4 OnClick" (ChooseRole); "CreatRoleStep4" ChooseNextRole,
-    /// PlayerAnim, SetNickName, SetNextStep, SetRotation (the drag on the model, a Vector2); the name is NameInput's text.
+    /// Taps: "CreatRoleDialogue GoNextDialogue"; "CreatRoleStep4" ChooseRole with a role button (Role1..Role4),
+    /// ChooseNextRole, PlayerAnim, SetNickName, SetNextStep, SetRotation (the drag on the model, a Vector2); the
+    /// name is NameInput's text.
     /// </summary>
     public static void BuildRoleCreation()
     {
@@ -113,7 +114,6 @@ public static partial class Scenes
             role.ValueAge = ages[i];
             role.Role_Rota = Obj("RoleModel" + (i + 1), step4.Root, false).transform;
             role.Role_Rota.gameObject.AddComponent<Animation>();
-            role.step = step4;
             step4.Array_Role[i] = role;
         }
         step4.CurSelect = step4.Array_Role[0];

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 
@@ -35,9 +34,14 @@ public class GameUI_GameBattle : MonoBehaviour
         FightData.Ins.InitPVEEnemyData(reply["enemy"].ToObject<List<FightDataCtrl>>());
         // 先下载双方宠物和战场，全部下完后由 GameUI_CallBack 载入战斗场景。
         List<BundleData> bundles = new List<BundleData>();
-        foreach (FightDataCtrl side in FightData.Ins.enemyPVEFightDatas.Concat(new[] { FightData.Ins.playerFightDatas }))
+        List<FightDataCtrl> sides = new List<FightDataCtrl>(FightData.Ins.enemyPVEFightDatas);
+        sides.Add(FightData.Ins.playerFightDatas);
+        foreach (FightDataCtrl side in sides)
         {
-            bundles.AddRange(side.fighters.Select(f => new BundleData { type = BundleType.Pet, modName = f.cardId }));
+            foreach (Fighter f in side.fighters)
+            {
+                bundles.Add(new BundleData { type = BundleType.Pet, modName = f.cardId });
+            }
         }
         bundles.Add(new BundleData { type = BundleType.BattleField, modName = (string)res.args[0] });
         GameUI_CallBack.Instance.waitLevel = battleScene;

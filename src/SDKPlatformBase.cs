@@ -7,10 +7,6 @@ public class SDKPlatformBase : MonoBehaviour
 {
     public string APPID = string.Empty;
     public string CHANNELID = string.Empty;
-    /// <summary>
-    /// 交给渠道收银台的订单
-    /// </summary>
-    public OrderInfo payOrder;
 
     protected string receiveObjName;
 
@@ -41,7 +37,6 @@ public class SDKPlatformBase : MonoBehaviour
 
     public virtual void Pay(OrderInfo info)
     {
-        payOrder = info;
         Debug.Log("Pay " + info.orderId + " money:" + info.money + " " + info.orderTitle);
     }
 

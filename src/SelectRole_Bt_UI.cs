@@ -12,7 +12,6 @@ public class SelectRole_Bt_UI : MonoBehaviour
     // 角色模型，拖动时转它
     public Transform Role_Rota;
     public string AnimName = "show";
-    public CreatRoleStep4 step;
 
     public void SelectRole()
     {
@@ -27,11 +26,5 @@ public class SelectRole_Bt_UI : MonoBehaviour
     public void PlayerAnim()
     {
         Role_Rota.GetComponent<Animation>().CrossFade(AnimName);
-    }
-
-    // 点按钮选这个角色
-    void OnClick()
-    {
-        step.ChooseRole(gameObject);
     }
 }

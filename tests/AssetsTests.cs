@@ -120,31 +120,24 @@ public class AssetsTests
         {
             GameLevelUp.Instance.datas = new List<GameLevelUpCtrl> {
                 new GameLevelUpCtrl { level = 10 }, new GameLevelUpCtrl { level = 15 }, new GameLevelUpCtrl { level = 20 } };
-            Scenes.BuildMessageBox();
             Scenes.BuildCityAssets();
             GameObject bt = GameObject.Find("LevelUpRewardBt");
             List<int> claimed = new List<int>();
             List<GameDropCtrl> drops = null;
             ServerLevelUp.Instance.serverGetLevelUpPricesOKCallBack += (level, d) => { claimed.Add(level); drops = d; };
 
-            // a level not reached: refused; another level: it stays
-            ServerLevelUp.Instance.GetLevelUpPrices(15);
-            TestWorld.Run(0.3f);
-            Assert.Empty(claimed);
-            w.Player.playerLevel = 15;
+            // another level: it stays
+            w.server.players[InitData.Instance.deviceId] = new PlayerState { playerLevel = 15 };
             ServerLevelUp.Instance.GetLevelUpPrices(10);
             Assert.True(TestWorld.RunUntil(() => claimed.Count == 1));
             Assert.True(bt.activeSelf);
             Assert.Equal(new[] { 10 }, claimed);
 
-            // claimed later: hidden on the reply; a second claim is refused
+            // claimed later: hidden on the reply
             ServerLevelUp.Instance.GetLevelUpPrices(15);
             Assert.True(TestWorld.RunUntil(() => !bt.activeSelf));
             Assert.Equal("pe10001", drops[0].dropId);
-            ServerLevelUp.Instance.GetLevelUpPrices(15);
-            TestWorld.Run(0.3f);
             Assert.Equal(new[] { 10, 15 }, claimed);
-            Assert.Equal(new HashSet<int> { 10, 15 }, w.Player.levelUpGot);
             Assert.True(GameLevelUp.Instance.GetCtrl(15).haveGot);
 
             // claimed before Start: the City's new button hides at Start

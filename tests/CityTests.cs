@@ -66,7 +66,7 @@ public class CityTests : IDisposable
         Assert.True(TestWorld.RunUntil(() => Application.loadedLevelName == "Battle"));
         // both sides' pets and the battlefield were downloaded before the battle scene
         Assert.True(ModxIO.Ins.models.ContainsKey("pe10001") && ModxIO.Ins.models.ContainsKey("ba10001"));
-        Assert.Equal(12, FightData.Ins.playerFightDatas.fighters[0].level);
+        Assert.Equal("pe10001", FightData.Ins.playerFightDatas.fighters[0].cardId);
         Assert.Equal(1, w.Player.fields["ba10001"]["fi_2"].count);
         Assert.Equal(29, w.Player.st);
     }

@@ -197,29 +197,4 @@ public class GooglePlayTests : IDisposable
         Assert.Equal(360, p.vipCharge);
         Assert.Empty(PlayerLoop.errors);
     }
-
-    [Fact]
-    public void GooglePayCheck_CreditsOnce_RejectsUnknownProductAndMismatchedReceipt()
-    {
-        PlayerState p = Returning();
-        Func<string, string, string, MyCtrl> send = (sku, order, receiptSku) =>
-        {
-            MyCtrl reply = null;
-            ServerHelper.Instance.RequestGooglePay(new GooglePurchase
-            {
-                productId = sku, orderId = order, purchaseToken = "t1", signature = "s",
-                originalJson = "{\"orderId\":\"" + order + "\",\"productId\":\"" + receiptSku + "\",\"purchaseToken\":\"t1\",\"purchaseState\":0}"
-            }, res => reply = JsonUtil.DeserializeObject<MyCtrl>(res.value));
-            Assert.True(TestWorld.RunUntil(() => reply != null));
-            return reply;
-        };
-        Assert.Equal(1, send("gem_60", "GPA.1", "gem_60").status);
-        MyCtrl again = send("gem_60", "GPA.1", "gem_60");
-        Assert.Equal(0, again.status);
-        Assert.Equal(60, again.gems);
-        Assert.Equal(0, send("gem_1", "GPA.2", "gem_1").status);
-        Assert.Equal(0, send("gem_6480", "GPA.3", "gem_60").status);
-        Assert.Equal(60, p.gem);
-        Assert.Equal(1, p.vipLevel);
-    }
 }

@@ -74,34 +74,34 @@ public class NetworkTests
             ReturningPlayer(w);
             Scenes.BuildSdk(SDKPlatformType.QIHU360);
             Assert.True(TestWorld.RunUntil(() => Application.loadedLevelName == "City"));
-            SDKPlatformBase platform = SDKManager.ins.platformBaseIns;
             string user = SDKManager.ins.userInfo.userId;
             var cases = new[] { (SDKPlatformType.QIHU360, 600, ""), (SDKPlatformType.OPPO, 600, ""), (SDKPlatformType.LJ, 600, user + ","), (SDKPlatformType.PP, 6, "") };
             foreach (var (type, money, prefix) in cases)
             {
                 SDKManager.ins.platformType = type;
-                platform.payOrder = null;
+                string before = SDKManager.ins.orderNum;
                 string log = Log(() =>
                 {
                     SDKServer.Ins.SDKRequestOrderId(new SDKPackage { money = 6, title = "Gems" });
-                    Assert.True(TestWorld.RunUntil(() => platform.payOrder != null));
+                    Assert.True(TestWorld.RunUntil(() => SDKManager.ins.orderNum != before));
                 });
-                Assert.Equal(money, platform.payOrder.money);
-                Assert.Equal(prefix + SDKManager.ins.orderNum, platform.payOrder.orderId);
-                Assert.Equal("Gems", platform.payOrder.orderTitle);
+                string orderId = prefix + SDKManager.ins.orderNum;
+                Assert.Contains("Pay " + orderId + " money:" + money + " Gems", log);
                 Assert.Equal(6, w.Player.orders[SDKManager.ins.orderNum]);
-                Assert.Contains("TalkingData RequestPay order:" + platform.payOrder.orderId, log);
+                Assert.Contains("TalkingData RequestPay order:" + orderId, log);
             }
             Assert.Equal(4, w.Player.orders.Count);
             Assert.Equal(3f, GameHeart.ins.heartTime);
             int beats = w.Player.heartbeats;
             Assert.True(TestWorld.RunUntil(() => w.Player.heartbeats >= beats + 2, 7f));
 
-            platform.payOrder = null;
-            SDKServer.Ins.SDKRequestOrderId(new SDKPackage { money = 0, title = "Gems" });
-            Assert.True(TestWorld.RunUntil(() => GameUI_Confirm.Ins.root.activeSelf));
+            string failLog = Log(() =>
+            {
+                SDKServer.Ins.SDKRequestOrderId(new SDKPackage { money = 0, title = "Gems" });
+                Assert.True(TestWorld.RunUntil(() => GameUI_Confirm.Ins.root.activeSelf));
+            });
             Assert.Equal(ClientLanguageData.Instance.GetLanguage(GameLanguage.LANG_10116), GameUI_Confirm.Ins.label.text);
-            Assert.Null(platform.payOrder);
+            Assert.DoesNotContain("TalkingData", failLog);
             Assert.Equal(4, w.Player.orders.Count);
         }
     }

@@ -114,7 +114,7 @@ public class RoleCreationTests
             TestWorld.Run(1f);
             AssertRole(1, GameLanguage.LANG_331, GameLanguage.LANG_328, "16");
 
-            TestWorld.Tap("Role3 OnClick");
+            TestWorld.Tap("CreatRoleStep4 ChooseRole Role3");
             AssertRole(3, GameLanguage.LANG_333, GameLanguage.LANG_326, "17");
             TestWorld.Tap("CreatRoleStep4 ChooseNextRole");
             TestWorld.Run(1f);
@@ -122,7 +122,7 @@ public class RoleCreationTests
 
             // A drag of 30 to the right in one frame turns the model 10 degrees against it.
             GameObject.Find("CreatRoleStep4").SendMessage("SetRotation", new Vector2(30, 0));
-            Assert.Equal(350f, step.CurSelect.Role_Rota.localEulerAngles.y, 2);
+            Assert.Equal(350f, step.CurSelect.Role_Rota.localRotation.eulerAngles.y, 2);
             Assert.Empty(PlayerLoop.errors);
         }
     }
@@ -163,7 +163,7 @@ public class RoleCreationTests
             Scenes.BuildMessageBox();
             w.server.players["other"] = new PlayerState { name = "Cleo" };
             CreatRoleStep4 step = StartToStep4();
-            TestWorld.Tap("Role2 OnClick");
+            TestWorld.Tap("CreatRoleStep4 ChooseRole Role2");
             Name("Official", "SetNextStep");
             Assert.Equal(Lang(GameLanguage.LANG_116), Confirm);
             Name("Ayla Rose", "SetNextStep");

@@ -25,8 +25,8 @@ public class TestWorld : IDisposable
 
     public TestWorld()
     {
-        PlayerLoop.Reset();
-        PlayerPrefs.DeleteAll();
+        File.Delete(Environment.GetEnvironmentVariable("UNITY_PREFS_FILE"));
+        Restart();
         TcpListener free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         int port = ((IPEndPoint)free.LocalEndpoint).Port;

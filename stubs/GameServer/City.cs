@@ -38,9 +38,9 @@ public partial class GameServer
         return p.fields[b][f];
     }
 
-    private static object Fighters(string cardId, int level)
+    private static object Fighters(string cardId)
     {
-        return new { fighters = new[] { new { cardId, level, hp = 100 + 20 * level, attack = 10 + 3 * level, defense = 5 + 2 * level } } };
+        return new { fighters = new[] { new { cardId } } };
     }
 
     // args: battleId, fieldId[, runs]. Each run costs 1 st and an attempt; a battle (1 run) sends the fighters,
@@ -72,7 +72,7 @@ public partial class GameServer
         }
         string enemy = mayDrop.FirstOrDefault(d => d.StartsWith("pe")) ?? "pe10002";
         return JsonConvert.SerializeObject(new { battleId = b, record = Record(fi, f), st = p.st, exp = p.exp, drops,
-            player = Fighters("pe10001", p.playerLevel), enemy = new[] { Fighters(enemy, (int)stage["exp"] / 5) } });
+            player = Fighters("pe10001"), enemy = new[] { Fighters(enemy) } });
     }
 
     private static object Record(string fieldId, CityField f)

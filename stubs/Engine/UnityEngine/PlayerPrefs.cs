@@ -39,7 +39,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { D[key] = value; }
         public static void SetString(string key, string value) { D[key] = value; }
-        public static void DeleteAll() { D.Clear(); }
         public static void Save() { File.WriteAllText(FilePath, JsonConvert.SerializeObject(D)); }
     }
 }
