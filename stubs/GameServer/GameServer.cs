@@ -42,7 +42,6 @@ public partial class GameServer
             if (args[i] == "--config-version") server.configVersion = int.Parse(v[0]);
             else if (args[i] == "--bundle-delay") server.bundleDelayMs[v[0]] = int.Parse(v[1]);
             else if (args[i] == "--new-player") server.newPlayer = File.ReadAllText(args[i + 1]);
-            else throw new ArgumentException("unknown setting " + args[i]);
         }
         server.Start();
         Console.WriteLine("game server on " + server.Url);

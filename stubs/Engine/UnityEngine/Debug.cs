@@ -7,6 +7,5 @@ namespace UnityEngine
     {
         public static void Log(object message) { Console.WriteLine(message); }
         public static void LogError(object message) { Console.WriteLine("[error] " + message); }
-        public static void LogException(Exception exception) { LogError(exception); }
     }
 }

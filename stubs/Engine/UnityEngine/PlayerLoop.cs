@@ -132,7 +132,7 @@ namespace UnityEngine
         static void Report(Exception e)
         {
             errors.Add(e);
-            Debug.LogException(e);
+            Debug.LogError(e);
         }
 
         internal static MethodInfo Find(Type t, string name, int args)

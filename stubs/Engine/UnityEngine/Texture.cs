@@ -3,12 +3,10 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        public int width, height;
+        public int width = 64, height = 64;
     }
 
     public class Texture2D : Texture
     {
-        public Texture2D() : this(64, 64) { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 }
