@@ -441,6 +441,7 @@ public class AfGooglePlayManager : SDKPlatformBase
                         Debug.Log("----userEmail:" + data.email + "------username:" + data.userName);
                         PlayerPrefs.SetInt(EnLoginPrefer.EnLoginType.ToString(), 3);
                         PlayerPrefs.SetString(EnLoginPrefer.EnLoginPass.ToString(), GameUI_Title.Ins.loginSelect.userPasswordStr);
+                        PlayerPrefs.SetString(EnLoginPrefer.EnLoginName.ToString(), userEmail);
                     }
                 }
                 else

@@ -130,6 +130,7 @@ public class GooglePlayTests : IDisposable
         Assert.True(InCity());
         Assert.Equal(1, p.logins);
         Assert.Equal(3, PlayerPrefs.GetInt("EnLoginType"));
+        Assert.Equal(name, PlayerPrefs.GetString("EnLoginName"));
         Assert.Equal("right", PlayerPrefs.GetString("EnLoginPass"));
     }
 
