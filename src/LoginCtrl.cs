@@ -45,6 +45,7 @@ public class LoginCtrl
         }
         LoginInfo info = JsonUtil.DeserializeObject<LoginInfo>(res.value);
         GamePlayer.Instance.data = info.player;
+        GameItemData.Instance.RefCount = info.refCount;
         if (info.battle != null)
         {
             GameBattles.Instance.battleBase = info.battle;

@@ -189,6 +189,7 @@ public class CityTests : IDisposable
         EnterCity(p => { p.refTokens = 1; p.gem = 41; });
         GameUI_MysteryShop shop = GameObject.Find("MysteryShop").GetComponent<GameUI_MysteryShop>();
         Assert.True(TestWorld.RunUntil(() => shop.itemList.Count == 8));
+        Assert.Equal("1", shop.refObjCount.text);
         // free at CD 0, and the countdown starts again
         TestWorld.Tap("MysteryShop ClickRef");
         Assert.True(TestWorld.RunUntil(() => shop.refTime.text == "02:00:00"));

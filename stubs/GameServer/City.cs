@@ -173,9 +173,10 @@ public partial class GameServer
         return JsonConvert.SerializeObject(new { slot = int.Parse(slot), time = s.time, drops = new[] { drop }, crystal = p.crystal, gem = p.gem, money = p.money });
     }
 
-    // The login reply's "battle", in the form of the client's ServerBattleBase.
+    // The login reply's "refCount" (refresh tokens) and "battle", in the form of the client's ServerBattleBase.
     partial void AddLoginCity(Dictionary<string, object> reply, PlayerState p)
     {
+        reply["refCount"] = p.refTokens;
         reply["battle"] = new
         {
             last_dungeon = new Dictionary<string, string>(),
