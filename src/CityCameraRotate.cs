@@ -29,8 +29,8 @@ public class CityCameraRotate : MonoBehaviour
     /// <param name="dir">方向: -1左 || 1右</param>
     void RotateCamera(int dir)
     {
-        // The current angle is cut to an int before adding the step: 269.6 gives 269 - 90 = 179.
-        int y = (int)this.rotateTarget.transform.localRotation.eulerAngles.y + dir * 90;
+        // The current angle is rounded to a whole degree before adding the step: 269.9 gives 270 - 90 = 180.
+        int y = Mathf.RoundToInt(this.rotateTarget.transform.localRotation.eulerAngles.y) + dir * 90;
         iTween.RotateTo(this.rotateTarget.gameObject,
             iTween.Hash("y", y,
                     "time", 0.5,
@@ -48,9 +48,8 @@ public class CityCameraRotate : MonoBehaviour
     {
         Vector3 v = Vector3.zero;
         float currentAngle = rotateTarget.transform.localRotation.eulerAngles.y;
-        // Euler angles run 0 to 360, so a value near 360 like 358 fits none of the checks and is
-        // logged as an error.
-        if (Mathf.Abs(currentAngle) <= 5f)
+        // Euler angles run 0 to 360, so forward is near 0 or near 360 (like 358).
+        if (Mathf.Abs(currentAngle) <= 5f || Mathf.Abs(currentAngle - 360) <= 5f)
         {
             v = new Vector3(0, 0, 1);
         }
@@ -84,7 +83,7 @@ public class CityCameraRotate : MonoBehaviour
     {
         Vector3 v = Vector3.zero;
         float currentAngle = rotateTarget.transform.localRotation.eulerAngles.y;
-        if (Mathf.Abs(currentAngle) <= 5f)
+        if (Mathf.Abs(currentAngle) <= 5f || Mathf.Abs(currentAngle - 360) <= 5f)
         {
             v = new Vector3(0, 0, 1);
         }

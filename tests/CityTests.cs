@@ -222,6 +222,20 @@ public class CityTests : IDisposable
         Assert.Equal(270f, root.localRotation.eulerAngles.y, 2);
         Assert.Equal(new Vector3(-1, 0, 0), point.localPosition);
         Assert.Equal(90f, point.parent.localRotation.eulerAngles.y, 2);
+
+        // The engine's turns end a little below a whole degree: each hit still turns by 90, and the
+        // point keeps the facing (forward too when the yaw is just below 360).
+        foreach (Vector3 facing in new[] { new Vector3(0, 0, -1), new Vector3(1, 0, 0), new Vector3(0, 0, 1),
+            new Vector3(-1, 0, 0), new Vector3(0, 0, -1), new Vector3(1, 0, 0) })
+        {
+            root.localRotation = Quaternion.Euler(0, root.localRotation.eulerAngles.y - 0.001f, 0);
+            TestWorld.Tap("CityCamera OnTriggerEnter CityBound");
+            TestWorld.Run(0.6f);
+            Assert.Equal(facing, point.localPosition);
+        }
+        root.localRotation = Quaternion.Euler(0, -0.001f, 0);
+        camera.SendMessage("RotateOnComplete", 0);
+        Assert.Equal(new Vector3(0, 0, 1), point.localPosition);
     }
 
     [Fact]
