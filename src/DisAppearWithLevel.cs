@@ -21,6 +21,11 @@ public class DisAppearWithLevel : MonoBehaviour
 		ServerLevelUp.Instance.serverGetLevelUpPricesOKCallBack += new ServerLevelUp.ServerGetLevelUpPricesOKCallBack(this.LevelUpCallBack);
     }
 
+    private void OnDestroy()
+    {
+		ServerLevelUp.Instance.serverGetLevelUpPricesOKCallBack -= new ServerLevelUp.ServerGetLevelUpPricesOKCallBack(this.LevelUpCallBack);
+    }
+
     private void LevelUpCallBack(int level, List<GameDropCtrl> ctrls)
     {
 		if (level == 15)

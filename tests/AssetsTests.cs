@@ -133,15 +133,19 @@ public class AssetsTests
             Assert.True(bt.activeSelf);
             Assert.Equal(new[] { 10 }, claimed);
 
-            // claimed later: hidden on the reply
+            // claimed later, in a City loaded again: the new button hides on the reply, the old one is gone
+            PlayerLoop.sceneLoader = level => Scenes.BuildCityAssets();
+            Application.LoadLevel("City");
+            TestWorld.Run(0.1f);
+            bt = GameObject.Find("LevelUpRewardBt");
             ServerLevelUp.Instance.GetLevelUpPrices(15);
             Assert.True(TestWorld.RunUntil(() => !bt.activeSelf));
             Assert.Equal("pe10001", drops[0].dropId);
             Assert.Equal(new[] { 10, 15 }, claimed);
             Assert.True(GameLevelUp.Instance.GetCtrl(15).haveGot);
+            Assert.Empty(PlayerLoop.errors);
 
             // claimed before Start: the City's new button hides at Start
-            PlayerLoop.sceneLoader = level => Scenes.BuildCityAssets();
             Application.LoadLevel("City");
             TestWorld.Run(0.1f);
             Assert.Null(GameObject.Find("LevelUpRewardBt"));

@@ -7,10 +7,13 @@ namespace UnityEngine
         internal bool orphan;
 
         // A component made with `new` (a singleton the game builds itself) gets a hidden object of its own.
+        // A destroyed one throws, as in Unity.
         public GameObject gameObject
         {
             get
             {
+                if (destroyed && !orphan)
+                    throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
                 if (go is null || orphan && go.destroyed)
                 {
                     orphan = true;
