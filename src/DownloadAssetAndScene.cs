@@ -136,6 +136,10 @@ public class DownloadAssetAndScene : MonoBehaviour
 		array[0] = lightmapData;
 		LightmapSettings.lightmaps = array;
 		this.bundleObjs.Remove(self);
+		if (this.dic.ContainsKey(self.model))
+		{
+			this.dic.Remove(self.model);
+		}
 		if (this.bundleObjs.Count == 0)
 		{
 			this.AllLoad();

@@ -44,6 +44,15 @@ public class AssetsTests
             Assert.Equal("Pet/pet_b", ModxIO.Ins.models["pet_b"].name);
             Assert.Equal("BattleField/field_1", ModxIO.Ins.models["field_1"].name);
             Assert.Equal("LightMap/field_1", LightmapSettings.lightmaps[0].lightmapFar.name);
+
+            // the same battlefield again after another one: downloaded again, its lightmap back
+            foreach (string field in new[] { "field_2", "field_1" })
+            {
+                DownloadAssetAndScene.ins.StartLoad(new List<BundleData> { new BundleData { type = BundleType.BattleField, modName = field } });
+                Assert.True(DownloadAssetAndScene.ins.Beloading());
+                Assert.True(TestWorld.RunUntil(() => !DownloadAssetAndScene.ins.Beloading()));
+            }
+            Assert.Equal("LightMap/field_1", LightmapSettings.lightmaps[0].lightmapFar.name);
             Assert.Empty(PlayerLoop.errors);
         }
     }
