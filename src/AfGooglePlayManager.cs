@@ -178,7 +178,7 @@ public class AfGooglePlayManager : SDKPlatformBase
                 Debug.Log("Login was successful.");
                 StartCoroutine("GetSession", EnLoginType.EmailLogin);
             }
-        });
+        }, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     public void LoginEnRegistPlay()
@@ -208,7 +208,7 @@ public class AfGooglePlayManager : SDKPlatformBase
                 Debug.Log("Login was successful.");
                 StartCoroutine("GetSession", EnLoginType.EmailLogin);
             }
-        });
+        }, TaskScheduler.FromCurrentSynchronizationContext());
     }
     
     public void LoginEnGuest()
@@ -226,10 +226,16 @@ public class AfGooglePlayManager : SDKPlatformBase
         PlayerPrefs.SetString(EnLoginPrefer.EnLoginPass.ToString(), data.uuId);
 
         Debug.Log("login en version guest");
+        string guestPass = PlayerPrefs.GetString("EnLoginGuestPass");
+        if (string.IsNullOrEmpty(guestPass))
+        {
+            guestPass = Guid.NewGuid().ToString("N");
+            PlayerPrefs.SetString("EnLoginGuestPass", guestPass);
+        }
         var user = new ParseUser()
         {
             Username = InitData.Instance.deviceId, 
-            Password = InitData.Instance.deviceId
+            Password = guestPass
         };
 
         Task signUpTask = user.SignUpAsync().ContinueWith(t =>
@@ -238,10 +244,15 @@ public class AfGooglePlayManager : SDKPlatformBase
             {
                 Debug.Log("LoginEnGuest SignUpAsync was successful.");
 
-                ParseUser.LogInAsync(InitData.Instance.deviceId, InitData.Instance.deviceId).ContinueWith(t2 =>
+                ParseUser.LogInAsync(InitData.Instance.deviceId, guestPass).ContinueWith(t2 =>
                 {
                     if (t2.IsFaulted || t2.IsCanceled)
                     {
+                        foreach (var e in t2.Exception.InnerExceptions)
+                        {
+                            ParseException error = (ParseException)e;
+                            Debug.Log("LoginEnGuest Login failed: error message " + error.Message + ", code: " + error.Code);
+                        }
                     }
                     else
                     {
@@ -452,6 +463,8 @@ public class AfGooglePlayManager : SDKPlatformBase
             catch (AggregateException e)
             {
                 Debug.Log(e.Message.ToString());
+                GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.CENTER, "Login was failed.");
+                GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
             }
         }
     }
@@ -530,7 +543,7 @@ public class AfGooglePlayManager : SDKPlatformBase
 
             Task signUpTask = user.SignUpAsync().ContinueWith(t =>
             {
-                if (t.IsCompleted)
+                if (!t.IsFaulted && !t.IsCanceled)
                 {
                     Debug.Log("ParseRegistPlayBtn() SignUp complete");
                     GameUI_Title.Ins.regist.CloseUI(GameUIType.NONE);
@@ -543,7 +556,7 @@ public class AfGooglePlayManager : SDKPlatformBase
                     Debug.Log("ParseRegistPlayBtn() SignUp failed");
                     GameUI_NetingEx.Ins.HideNetingUI();
                 }
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
     }
 

@@ -99,14 +99,14 @@ public class CreatRoleDialogueCtrl : MonoBehaviour
 
 	public void InitAndName(string dialogueId, CreatRoleStepBase step, string roleName)
 	{
-        CunZhangIcon.color = (new Color(1, 1, 1, 0));
-        Ta_CunZhang.Reset();
-        Ta_CunZhang.Play(true);
 		if (isSpeaking)
 		{
 			Debug.LogError("dialogue is error");
 			return;
 		}
+        CunZhangIcon.color = (new Color(1, 1, 1, 0));
+        Ta_CunZhang.Reset();
+        Ta_CunZhang.Play(true);
 		
 		CurrStep = step;
 

@@ -73,6 +73,12 @@ public class GooglePlayTests : IDisposable
         Assert.Equal(id, PlayerPrefs.GetString("EnLoginName"));
         Assert.True(TestWorld.RunUntil(() => ParseUser.CurrentUser != null));
         Assert.Equal(id, ParseUser.CurrentUser.Username);
+
+        // its password is this device's own secret, not the device id; the next guest login signs in with it
+        Assert.True(ParseUser.LogInAsync(id, id).IsFaulted);
+        ParseUser.LogOut();
+        ((AfGooglePlayManager)SDKManager.ins.platformBaseIns).LoginEnGuest();
+        Assert.True(TestWorld.RunUntil(() => ParseUser.CurrentUser != null));
     }
 
     [Fact]
@@ -95,7 +101,19 @@ public class GooglePlayTests : IDisposable
         Assert.Equal("Passwords do not match.", GameUI_Confirm.Ins.label.text);
         Assert.Equal(0, p.logins);
 
+        // an e-mail already taken: the sign-up fails, the panel stays and nothing logs in
+        string taken = Guid.NewGuid().ToString("N") + "@mail.com";
+        new ParseUser { Username = taken, Password = "other", Email = taken }.SignUpAsync().Wait();
+        ParseUser.LogOut();
+        regist.nameLabel.text = taken;
         regist.passAgainLabel.text = "pass1";
+        TestWorld.Tap("Regist ClickRegistPlayBt");
+        TestWorld.Run(0.5f);
+        Assert.True(regist.gameObject.activeSelf);
+        Assert.False(GameUI_NetingEx.Ins.cover.activeSelf);
+        Assert.Null(ParseUser.CurrentUser);
+
+        regist.nameLabel.text = name;
         TestWorld.Tap("Regist ClickRegistPlayBt");
         Assert.True(InCity());
         Assert.Equal(1, p.logins);

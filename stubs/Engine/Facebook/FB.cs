@@ -2,8 +2,6 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
 using Newtonsoft.Json;
 
 namespace Facebook
@@ -54,10 +52,10 @@ namespace Facebook
             Later(callback, result);
         }
 
-        // The SDK answers later, as the real one does: on the caller's scheduler (the player loop's), after the call returns.
+        // The SDK answers later, as the real one does: on the main thread, in a later frame.
         static void Later(FacebookDelegate callback, FBResult result)
         {
-            Task.Factory.StartNew(() => callback?.Invoke(result), CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Current);
+            UnityEngine.PlayerLoop.main.Post(_ => callback?.Invoke(result), null);
         }
     }
 }

@@ -30,6 +30,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            PlayerLoop.MainThreadOnly("SetActive");
             if (active != value) Changing(() => active = value);
         }
 

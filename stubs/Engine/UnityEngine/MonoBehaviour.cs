@@ -31,6 +31,7 @@ namespace UnityEngine
 
         Coroutine Begin(IEnumerator routine, string name)
         {
+            PlayerLoop.MainThreadOnly("StartCoroutine");
             if (!gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");

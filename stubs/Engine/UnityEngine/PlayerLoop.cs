@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -23,17 +22,19 @@ namespace UnityEngine
         internal static string levelToLoad;
         static double clock;
         static Thread thread;
-        static readonly MainScheduler main = new MainScheduler();
+        internal static readonly MainContext main = new MainContext();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         public static void Run(float seconds)
         {
+            thread = Thread.CurrentThread;
             int n = Math.Max(1, (int)Math.Ceiling(seconds / frameTime - 1e-3));
             for (int i = 0; i < n && !quitRequested; i++) Frame();
         }
 
         public static void Reset()
         {
+            thread = Thread.CurrentThread;
             Safe(() =>
             {
                 foreach (GameObject g in objects.ToArray())
@@ -43,7 +44,7 @@ namespace UnityEngine
             coroutines.Clear();
             invokes.Clear();
             destroys.Clear();
-            while (main.queue.TryDequeue(out _)) { }
+            main.queue.Clear();
             levelToLoad = null;
             sceneLoader = null;
             quitRequested = false;
@@ -116,17 +117,21 @@ namespace UnityEngine
                 if (c.owner == b && (name == null || c.name == name)) c.done = true;
         }
 
-        // Runs a callback on the loop's scheduler (so ContinueWith comes back to the loop); logs what it throws.
+        // Runs a callback with the loop's SynchronizationContext current, as Unity's main thread has; logs what it throws.
         internal static void Safe(Action a)
         {
-            if (TaskScheduler.Current != main)
-            {
-                thread = Thread.CurrentThread;
-                new Task(() => Safe(a)).RunSynchronously(main);
-                return;
-            }
+            SynchronizationContext outer = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(main);
             try { a(); }
             catch (Exception e) { Report(e); }
+            finally { SynchronizationContext.SetSynchronizationContext(outer); }
+        }
+
+        // The engine's API belongs to the main thread (the one that runs the loop): from another (a task's
+        // continuation) it throws, as in Unity.
+        internal static void MainThreadOnly(string what)
+        {
+            if (thread != null && Thread.CurrentThread != thread) throw new UnityException(what + " can only be called from the main thread.");
         }
 
         static void Report(Exception e)
@@ -174,20 +179,17 @@ namespace UnityEngine
             return true;
         }
 
-        sealed class MainScheduler : TaskScheduler
+        // The main thread's SynchronizationContext: what is posted to it runs in the next frame.
+        internal sealed class MainContext : SynchronizationContext
         {
-            internal readonly ConcurrentQueue<Task> queue = new ConcurrentQueue<Task>();
-            protected override void QueueTask(Task task) { queue.Enqueue(task); }
-            protected override bool TryExecuteTaskInline(Task task, bool queued) { return Thread.CurrentThread == thread && TryExecuteTask(task); }
-            protected override IEnumerable<Task> GetScheduledTasks() { return queue.ToArray(); }
+            internal readonly ConcurrentQueue<(SendOrPostCallback d, object state)> queue = new ConcurrentQueue<(SendOrPostCallback, object)>();
+            public override void Post(SendOrPostCallback d, object state) { queue.Enqueue((d, state)); }
 
             internal void Drain()
             {
-                Task t;
-                while (queue.TryDequeue(out t))
-                {
-                    if (TryExecuteTask(t) && t.IsFaulted) Report(t.Exception.InnerException);
-                }
+                int n = queue.Count;
+                (SendOrPostCallback d, object state) p;
+                for (int i = 0; i < n && queue.TryDequeue(out p); i++) Safe(() => p.d(p.state));
             }
         }
     }

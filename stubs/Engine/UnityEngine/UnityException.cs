@@ -5,5 +5,6 @@ namespace UnityEngine
 {
     public class UnityException : Exception
     {
+        public UnityException(string message) : base(message) { }
     }
 }
