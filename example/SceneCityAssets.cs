@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
     /// <summary>
-    /// Builds the City scene's asset download (Asset download issue): the downloader, its loading cover
+    /// Builds the City scene's asset download: the downloader, its loading cover
     /// with a spinner, and the level-up reward button that goes once the level-15 reward is claimed.
     /// </summary>
     public static void BuildCityAssets()

@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
     /// <summary>
-    /// Builds the City scene's screens (City screens issue): a stage panel for each stage of the first
+    /// Builds the City scene's screens: a stage panel for each stage of the first
     /// chapter (named by the panel itself, e.g. "1-89"), the battle entry, the milk quick-buy, the
     /// mystery shop, the city camera, the loading spinner and the object pool.
     /// </summary>

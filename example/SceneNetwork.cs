@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
     /// <summary>
-    /// Builds the Title scene's SDK manager (Network issue) with the message box, heartbeat and music.
+    /// Builds the Title scene's SDK manager with the message box, heartbeat and music.
     /// </summary>
     public static void BuildSdk(SDKPlatformType platformType = SDKPlatformType.ENGOOGLEPLAY)
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
     /// <summary>
-    /// Builds the Title scene's opening: movie, field dialogue, first fight (Opening issue).
+    /// Builds the Title scene's opening: movie, field dialogue, first fight.
     /// Taps: "OpeningDialogue ClickFiledLabel" / "RootNextDialogue" / "ClickDialgoue2", "BeginAnimation ClickSkipAnimation".
     /// </summary>
     public static void BuildOpening()

@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
     /// <summary>
-    /// Builds the Title scene's role creation (Role creation issue), hidden until CreatRoleSystem.StartCreatRole.
+    /// Builds the Title scene's role creation, hidden until CreatRoleSystem.StartCreatRole.
     /// Taps: "CreatRoleDialogue GoNextDialogue"; "CreatRoleStep4" ChooseRole with a role button (Role1..Role4),
     /// ChooseNextRole, PlayerAnim, SetNickName, SetNextStep, SetRotation (the drag on the model, a Vector2); the
     /// name is NameInput's text.

@@ -3,7 +3,7 @@ using UnityEngine;
 public static partial class Scenes
 {
     /// <summary>
-    /// Builds the Title scene's login screens (Google Play issue). Taps: "LoginSelect ClickGuestBt|ClickEmailBt|
+    /// Builds the Title scene's login screens. Taps: "LoginSelect ClickGuestBt|ClickEmailBt|
     /// ClickFacebookBt|ClickLoginBt", "Title ClickRegisterBt", "Regist ClickRegistPlayBt".
     /// </summary>
     public static void BuildTitleLogin()
