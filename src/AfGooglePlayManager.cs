@@ -217,7 +217,7 @@ public class AfGooglePlayManager : SDKPlatformBase
         data.enLoginType = EnLoginType.GuestLogin;
         
         data.uuId = InitData.Instance.deviceId;
-        data.platformType = 27.ToString();
+        data.platformType = ((int)SDKPlatformType.ENGOOGLEPLAY).ToString();
         SDKServer.Ins.SDKLogin(data);
         
         SDKManager.ins.userInfo.uuId = InitData.Instance.deviceId;
@@ -238,7 +238,7 @@ public class AfGooglePlayManager : SDKPlatformBase
             Password = guestPass
         };
 
-        Task signUpTask = user.SignUpAsync().ContinueWith(t =>
+        user.SignUpAsync().ContinueWith(t =>
         {
             if (t.IsCompleted)
             {
@@ -425,7 +425,7 @@ public class AfGooglePlayManager : SDKPlatformBase
                         data.uuId = InitData.Instance.deviceId;
                         parseObjectid = ParseUser.CurrentUser.ObjectId;
                         data.userId = parseObjectid;
-                        data.platformType = 27.ToString();
+                        data.platformType = ((int)SDKPlatformType.ENGOOGLEPLAY).ToString();
                         data.sessionOrToken = session.SessionToken;
                         
                         SDKManager.ins.userInfo.userId = parseObjectid;
@@ -444,7 +444,7 @@ public class AfGooglePlayManager : SDKPlatformBase
                         data.email = userEmail;
                         data.userName = userEmail;
                         data.sessionOrToken = session.SessionToken;
-                        data.platformType = 27.ToString();
+                        data.platformType = ((int)SDKPlatformType.ENGOOGLEPLAY).ToString();
 
                         SDKServer.Ins.SDKLogin(data);
                         SDKManager.ins.userInfo.uuId = InitData.Instance.deviceId;
@@ -462,7 +462,7 @@ public class AfGooglePlayManager : SDKPlatformBase
             }
             catch (AggregateException e)
             {
-                Debug.Log(e.Message.ToString());
+                Debug.Log(e.Message);
                 GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.CENTER, "Login was failed.");
                 GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
             }
@@ -487,7 +487,7 @@ public class AfGooglePlayManager : SDKPlatformBase
         else
         {
             Debug.Log("FBAPICallback: success");
-            Dictionary<string, object> dict = Json.Deserialize(result.Text) as Dictionary<string, object>;;
+            Dictionary<string, object> dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
             
             Dictionary<string, string> dictResult = new Dictionary<string, string>();//account
             dictResult["facebookId"] = getDataValueForKey(dict, "id");
@@ -541,7 +541,7 @@ public class AfGooglePlayManager : SDKPlatformBase
                 Username = GameUI_Title.Ins.regist.nameLabel.text, Password = GameUI_Title.Ins.regist.passLabel.text, Email = GameUI_Title.Ins.regist.nameLabel.text
             };
 
-            Task signUpTask = user.SignUpAsync().ContinueWith(t =>
+            user.SignUpAsync().ContinueWith(t =>
             {
                 if (!t.IsFaulted && !t.IsCanceled)
                 {
@@ -656,12 +656,12 @@ public class AfGooglePlayManager : SDKPlatformBase
         NetworkGameObject.AddStr("RequestGooglePayCallBack: " + res);
         Debug.Log("RequestGooglePayCallBack: " + res);
 
-        MyCtrl jtoken = JsonUtil.DeserializeObject<MyCtrl>(res.value);
+        MyCtrl payResult = JsonUtil.DeserializeObject<MyCtrl>(res.value);
         //第三方充值钻石余额记录
         PayNotify payNotify = new PayNotify();
-        payNotify.gem = jtoken.gems;
-        payNotify.vipCharge = jtoken.vipCharge;
-        payNotify.vipLevel = jtoken.vipLevl;
+        payNotify.gem = payResult.gems;
+        payNotify.vipCharge = payResult.vipCharge;
+        payNotify.vipLevel = payResult.vipLevl;
         payNotify.score = ServerActivities.Instance.chargeGift.score;//第三方充值额度获得的积分 
         payNotify.orderId = ServerHelper.Instance.googleOrderId;
         List<PayNotify> payNotifyList = new List<PayNotify>();
