@@ -84,7 +84,7 @@ public class CreatRoleStep4 : CreatRoleStepBase
             string nickname = uiInput.text;
             int selectRole = CurSelect.Select_Role_ID;
 
-            CreatRoleSystem.Instance.SaveRoleInfo(nickname, (int)CurSelect.Sex, selectRole);
+            CreatRoleSystem.Instance.SaveRoleInfo(nickname, CurSelect.Sex, selectRole);
             CreatRoleSystem.Instance.SetNickName();
 
         }
@@ -274,7 +274,7 @@ public class CreatRoleStep4 : CreatRoleStepBase
     void ClickRandomRoleName()
     {
         // The seed is the whole seconds since start, so the name depends on when this step opens.
-        string nickname = ClientRoleNameData.Instance.GetPlayerName((int)CurSelect.Sex, (int)Time.time);
+        string nickname = ClientRoleNameData.Instance.GetPlayerName(CurSelect.Sex, (int)Time.time);
 
         uiInput.text = nickname;
     }
@@ -303,17 +303,16 @@ public class CreatRoleStep4 : CreatRoleStepBase
 
             int selectRole = CurSelect.Select_Role_ID;
 
-            string loadedLevel = "Title";
             // The Title scene saves through BeginAnimationCon; other scenes use
             // GameUI_GameChooseRole when it exists.
-            if (Application.loadedLevelName.Equals(loadedLevel))
+            if (Application.loadedLevelName.Equals("Title"))
             {
-                BeginAnimationCon.Ins.SaveRoleInfo(nickname, (int)CurSelect.Sex, selectRole);
+                BeginAnimationCon.Ins.SaveRoleInfo(nickname, CurSelect.Sex, selectRole);
                 BeginAnimationCon.Ins.SetNickName();
             }
             else if (GameUI_GameChooseRole.Ins != null)
             {
-                GameUI_GameChooseRole.Ins.SaveRoleInfo(nickname, (int)CurSelect.Sex, selectRole);
+                GameUI_GameChooseRole.Ins.SaveRoleInfo(nickname, CurSelect.Sex, selectRole);
                 GameUI_GameChooseRole.Ins.SetNickName();
             }
         }
