@@ -182,7 +182,7 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
         for (int i = 0; i < Stars.Length; i++)
         {
             // Lights the first StarCount stars and dims the rest.
-            Stars[i].SetStar(StarCount > i ? true : false);
+            Stars[i].SetStar(StarCount > i);
         }
         // Hides every drop slot first so slots left over from an earlier Init are not shown;
         // iconCtrl must be at least as long as array_DropPetBG.
@@ -195,7 +195,7 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
         {
             array_Drops[i].gameObject.SetActive(false);
         }
-        int _bet = 0;
+        int dropSlot = 0;
         // A level with no drops shows the "no drop" label instead of icons.
         if (fieldCtrl.mayDrop.Length == 0)
         {
@@ -217,46 +217,45 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
                 {
                     ClientCardCtrl clientCard = ClientCardData.Instance.GetClientCardCtrl(item);
                     Texture icon = HxSingleton<HxIO>.Ins.LoadPetIcon(clientCard.icon);
-                    array_Drops[_bet].mainTexture = icon;
-                    array_DropPetBG[_bet].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + clientCard.quality);
-                    array_DropPetBG[_bet].gameObject.SetActive(true);
+                    array_Drops[dropSlot].mainTexture = icon;
+                    array_DropPetBG[dropSlot].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + clientCard.quality);
+                    array_DropPetBG[dropSlot].gameObject.SetActive(true);
                     // Pet and skill backgrounds get different sizes and depths: pets z = 1, skills
                     // z = -1.
-                    array_DropPetBG[_bet].transform.localScale = new Vector3(78, 78, 1);
-                    array_DropPetBG[_bet].transform.localPosition = new Vector3(0, 0, 1);
+                    array_DropPetBG[dropSlot].transform.localScale = new Vector3(78, 78, 1);
+                    array_DropPetBG[dropSlot].transform.localPosition = new Vector3(0, 0, 1);
 
-                    iconCtrl[_bet].gameObject.SetActive(true);
-                    iconCtrl[_bet].Init(item, DropType.CARD);
+                    iconCtrl[dropSlot].gameObject.SetActive(true);
+                    iconCtrl[dropSlot].Init(item, DropType.CARD);
                 }
                 else if (subStr.Equals("sk"))
                 {
                     Texture icon = HxSingleton<HxIO>.Ins.LoadSkill(ClientSkillData.Instance.GetClientSkillCtrl(item).icon);
-                    array_Drops[_bet].mainTexture = icon;
-                    array_DropPetBG[_bet].mainTexture = HxSingleton<HxIO>.Ins.LoadSkill("Q_" + ClientSkillData.Instance.GetClientSkillCtrl(item).quality);
-                    array_DropPetBG[_bet].gameObject.SetActive(true);
-                    array_DropPetBG[_bet].transform.localScale = new Vector3(85, 85, 1);
-                    array_DropPetBG[_bet].transform.localPosition = new Vector3(0, 0, -1);
+                    array_Drops[dropSlot].mainTexture = icon;
+                    array_DropPetBG[dropSlot].mainTexture = HxSingleton<HxIO>.Ins.LoadSkill("Q_" + ClientSkillData.Instance.GetClientSkillCtrl(item).quality);
+                    array_DropPetBG[dropSlot].gameObject.SetActive(true);
+                    array_DropPetBG[dropSlot].transform.localScale = new Vector3(85, 85, 1);
+                    array_DropPetBG[dropSlot].transform.localPosition = new Vector3(0, 0, -1);
 
-                    iconCtrl[_bet].gameObject.SetActive(true);
-                    iconCtrl[_bet].Init(item, DropType.SKILL);
+                    iconCtrl[dropSlot].gameObject.SetActive(true);
+                    iconCtrl[dropSlot].Init(item, DropType.SKILL);
                 }
                 else if (subStr.Equals("eq"))
                 {
                     // Equipment and items have no background; only the icon is resized.
                     Texture icon = HxSingleton<HxIO>.Ins.LoadEquip(ClientEquipment.Instance.GetEquipCtrl(item).icon);
-                    array_Drops[_bet].mainTexture = icon;
-                    array_Drops[_bet].transform.localScale = new Vector3(75, 75, 1);
-                    iconCtrl[_bet].gameObject.SetActive(true);
-                    iconCtrl[_bet].Init(item, DropType.EQUIP);
+                    array_Drops[dropSlot].mainTexture = icon;
+                    array_Drops[dropSlot].transform.localScale = new Vector3(75, 75, 1);
+                    iconCtrl[dropSlot].gameObject.SetActive(true);
+                    iconCtrl[dropSlot].Init(item, DropType.EQUIP);
                 }
                 else if (subStr.Equals("it"))
                 {
-                    Texture icon;
-                    icon = HxSingleton<HxIO>.Ins.LoadItem(ClientItemData.Instance.GetClientItemCtrl(item).icon);
-                    array_Drops[_bet].mainTexture = icon;
-                    array_Drops[_bet].transform.localScale = new Vector3(75, 75, 1);
-                    iconCtrl[_bet].gameObject.SetActive(true);
-                    iconCtrl[_bet].Init(item, DropType.ITEM);
+                    Texture icon = HxSingleton<HxIO>.Ins.LoadItem(ClientItemData.Instance.GetClientItemCtrl(item).icon);
+                    array_Drops[dropSlot].mainTexture = icon;
+                    array_Drops[dropSlot].transform.localScale = new Vector3(75, 75, 1);
+                    iconCtrl[dropSlot].gameObject.SetActive(true);
+                    iconCtrl[dropSlot].Init(item, DropType.ITEM);
                 }
                 else
                 {
@@ -264,8 +263,8 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
                 }
                 // An unknown prefix still uses up a slot and shows it with whatever texture it
                 // had.
-                array_Drops[_bet].gameObject.SetActive(true);
-                _bet++;
+                array_Drops[dropSlot].gameObject.SetActive(true);
+                dropSlot++;
             }
         }
         DisplayGBSprite();
@@ -389,20 +388,20 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
             // Handlers are added only on the buy path; each handler removes both so they never
             // pile up over repeated dialogs.
             GameUI_Confirm.Ins.clickConfirmCallBack += ConfirmBuyCountCallBack;
-            GameUI_Confirm.Ins.clickCancelCallBack += HandleclickCancelCallBack;
+            GameUI_Confirm.Ins.clickCancelCallBack += CancelBuyCountCallBack;
         }
     }
 
-    void HandleclickCancelCallBack()
+    void CancelBuyCountCallBack()
     {
         GameUI_Confirm.Ins.clickConfirmCallBack -= ConfirmBuyCountCallBack;
-        GameUI_Confirm.Ins.clickCancelCallBack -= HandleclickCancelCallBack;
+        GameUI_Confirm.Ins.clickCancelCallBack -= CancelBuyCountCallBack;
     }
 
     public void ConfirmBuyCountCallBack()
     {
         GameUI_Confirm.Ins.clickConfirmCallBack -= ConfirmBuyCountCallBack;
-        GameUI_Confirm.Ins.clickCancelCallBack -= HandleclickCancelCallBack;
+        GameUI_Confirm.Ins.clickCancelCallBack -= CancelBuyCountCallBack;
         // Subscribes before sending the request so the reply is not missed; the handler removes
         // itself on the first reply, and a refused purchase drops it (ServerBattle).
         ServerBattle.Instance.serverBattleBuyCountCallBack += BuyCountCallBack;
@@ -457,7 +456,7 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
         }
         catch (UnityException ex)
         {
-            Debug.Log("exception:" + ex.Message.ToString());
+            Debug.Log("exception:" + ex.Message);
         }
     }
     public void ClickGoFightUseGems() 
@@ -539,13 +538,13 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
         GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.ALL, ClientLanguageData.Instance.GetLanguage(GameLanguage.LANG_113) + canQuickFightCount.ToString());
         GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
         GameUI_Confirm.Ins.clickConfirmCallBack += QuickFightConfirmOkCallBack;
-        GameUI_Confirm.Ins.clickCancelCallBack += HandleclickCancelCallBack1;
+        GameUI_Confirm.Ins.clickCancelCallBack += QuickFightCancelCallBack;
     }
 
-    void HandleclickCancelCallBack1()
+    void QuickFightCancelCallBack()
     {
         GameUI_Confirm.Ins.clickConfirmCallBack -= QuickFightConfirmOkCallBack;
-        GameUI_Confirm.Ins.clickCancelCallBack -= HandleclickCancelCallBack1;
+        GameUI_Confirm.Ins.clickCancelCallBack -= QuickFightCancelCallBack;
     }
 
     private int inBtnType = 1;
@@ -563,7 +562,7 @@ public class GameUI_GuanQiaChildCtrl : MonoBehaviour
     public void QuickFightConfirmOkCallBack()
     {
         GameUI_Confirm.Ins.clickConfirmCallBack -= QuickFightConfirmOkCallBack;
-        GameUI_Confirm.Ins.clickCancelCallBack -= HandleclickCancelCallBack1;
+        GameUI_Confirm.Ins.clickCancelCallBack -= QuickFightCancelCallBack;
 
         // Quick fight costs one st per run, so st is checked against the run count after confirm.
         if (!JudgeStValue(canQuickFightCount))
