@@ -5,12 +5,12 @@ public class NetworkUtil
 {
     #region Post调用形式  方法名
     //Post调用  发送方式
-    public static void Post(int msgID, out WWW url,byte[] bytes,string text)
+    public static void Post(int msgID, out WWW www,byte[] bytes,string url)
     {
-        text = Encryt(text);
+        url = Encryt(url);
 
-        NetworkGameObject.AddStr("_____Post:" + text);
-        Debug.Log(text);
+        NetworkGameObject.AddStr("_____Post:" + url);
+        Debug.Log(url);
 
         // NetBase.hash is shared by every post, so each call overwrites the "msg" header with its
         // own id.
@@ -22,14 +22,11 @@ public class NetworkUtil
         {
             NetBase.hash.Add("msg", msgID);
         }
-        var _form = new WWWForm();
+        var form = new WWWForm();
         // A dummy field gives the request a body, so WWW sends it as a POST.
-        _form.AddField("1","1");
+        form.AddField("1","1");
 
-        var _bytes = _form.data;
-
-
-        url = new WWW(text, _bytes,NetBase.hash);
+        www = new WWW(url, form.data,NetBase.hash);
     }
 
     public static string Encryt(string content)

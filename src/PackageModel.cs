@@ -36,26 +36,26 @@ public class PackageModel
                 _text = ReplaceNullToKong(_text);
 
             
-                int s1;
-                int s2;
-                int s3;
-                string s11;
-                string s22;
-                string s33;
+                int errorAt;
+                int msgAt;
+                int tagAt;
+                string errorText;
+                string msgText;
+                string tagText;
                 // A missing marker gives -1 and the Substring calls throw, which lands in the
                 // catch and yields NO_ERROR. LastIndexOf is used for "tag" so that an earlier
                 // "tag" inside the message is skipped.
-                s1 = _text.IndexOf("error");
-                s2 = _text.IndexOf("msg");
-                s3 = _text.LastIndexOf("tag");
+                errorAt = _text.IndexOf("error");
+                msgAt = _text.IndexOf("msg");
+                tagAt = _text.LastIndexOf("tag");
                 // The code runs from 7 after "error" to 2 before "msg". With "error" at 2 and
                 // "msg" at 12, this is Substring(9, 1).
-                s11 = _text.Substring(s1 + 7, s2 - s1 - 9);
-                s22 = _text.Substring(s2 + 5, s3 - s2 - 7);
-                s33 = _text.Substring(s3 + 5, _text.Length - s3 - 6);
-                res.value = s22;
+                errorText = _text.Substring(errorAt + 7, msgAt - errorAt - 9);
+                msgText = _text.Substring(msgAt + 5, tagAt - msgAt - 7);
+                tagText = _text.Substring(tagAt + 5, _text.Length - tagAt - 6);
+                res.value = msgText;
                 // A non-numeric code throws here and falls back to the plain NO_ERROR response.
-                res.errorMsg = (GameErrorType)int.Parse(s11);
+                res.errorMsg = (GameErrorType)int.Parse(errorText);
                 if(res.errorMsg != GameErrorType.NO_ERROR && res.errorMsg != GameErrorType.REPEAT_MSG
                     && res.errorMsg != GameErrorType.RANK_NEED_RESET && res.errorMsg != GameErrorType.ARENA_SCORE_NOT_GENERATED_WARN)//字典需要的版本验证
                 {
@@ -63,7 +63,7 @@ public class PackageModel
                     // the error reported while the returned response says NO_ERROR.
                     ErrorProcess.Instance.CheckError(res.errorMsg);
                 }
-                res.tag = int.Parse(s33);
+                res.tag = int.Parse(tagText);
             }
             else
             {
@@ -167,8 +167,7 @@ public class PostParam
 			case ServerUrlType.Pay:
 				// The pay address is the login address with that one segment swapped. If BaseUrl
 				// does not contain it, pay requests go to the login address unchanged.
-				string nd = NetBase.BaseUrl.Replace("cardloginserver","cardpayserver");
-				paramString +=nd;
+				paramString += NetBase.BaseUrl.Replace("cardloginserver","cardpayserver");
 				break;
             case ServerUrlType.Chat:
                 paramString += NetBase.ChatUrl;
