@@ -16,9 +16,6 @@ public class ObjectPool : MonoBehaviour {
 
     private List<GameObject> tempList;
 
-	public ObjectPool()
-	{}
-
 	private void Awake()
 	{
 		instance=this;
@@ -117,9 +114,7 @@ public class ObjectPool : MonoBehaviour {
         {
             // When the pool is empty, a fresh copy is made and not tracked. Null is returned if no
             // prefab has the tag.
-            int _count = prefabs.Length;
-
-            for (int i = 0; i < _count; i += 1)
+            for (int i = 0; i < prefabs.Length; i += 1)
             {
                 if (prefabs[i].CompareTag(tag))
                 {
