@@ -14,23 +14,23 @@ public class DisAppearWithLevel : MonoBehaviour
 		{
 			if (current.level == 15 && current.haveGot)
 			{
-				base.gameObject.SetActive(false);
+				gameObject.SetActive(false);
 			}
 		}
 		// Covers rewards claimed after Start; the check above does not see those.
-		ServerLevelUp.Instance.serverGetLevelUpPricesOKCallBack += new ServerLevelUp.ServerGetLevelUpPricesOKCallBack(this.LevelUpCallBack);
+		ServerLevelUp.Instance.serverGetLevelUpPricesOKCallBack += this.LevelUpCallBack;
     }
 
     private void OnDestroy()
     {
-		ServerLevelUp.Instance.serverGetLevelUpPricesOKCallBack -= new ServerLevelUp.ServerGetLevelUpPricesOKCallBack(this.LevelUpCallBack);
+		ServerLevelUp.Instance.serverGetLevelUpPricesOKCallBack -= this.LevelUpCallBack;
     }
 
     private void LevelUpCallBack(int level, List<GameDropCtrl> ctrls)
     {
 		if (level == 15)
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
     }
 }

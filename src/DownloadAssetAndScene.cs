@@ -18,13 +18,13 @@ public class DownloadAssetAndScene : MonoBehaviour
 	/// <summary>
 	/// Used as a set of names now loading; values are always null.
 	/// </summary>
-	private Dictionary<string, string> dic = new Dictionary<string, string>();
+	private Dictionary<string, string> loadingNames = new Dictionary<string, string>();
 
-	public event DownloadAssetAndScene.LoadOnePetOKCallBack loadOnePetOKCallBack;
+	public event LoadOnePetOKCallBack loadOnePetOKCallBack;
 
 	private void Awake()
 	{
-		DownloadAssetAndScene.ins = this;
+		ins = this;
 	}
 
 	private void Update()
@@ -36,14 +36,14 @@ public class DownloadAssetAndScene : MonoBehaviour
 	/// </summary>
 	public void LoadOnePet(BundleData arg)
 	{
-		if (!this.dic.ContainsKey(arg.modName))
+		if (!this.loadingNames.ContainsKey(arg.modName))
 		{
 			BundleObj bundleObj = new BundleObj();
 			this.bundleObjs.Add(bundleObj);
 			bundleObj.Load(arg.type, arg.modName);
-			bundleObj.loadObjOKCallBack += new BundleObj.LoadObjOKCallBack(this.LoadOnePetCallBack);
-			bundleObj.timeOutCallBack += new BundleObj.TimeOutCallBack(this.TimeOutCallBack);
-			this.dic.Add(arg.modName, null);
+			bundleObj.loadObjOKCallBack += this.LoadOnePetCallBack;
+			bundleObj.timeOutCallBack += this.TimeOutCallBack;
+			this.loadingNames.Add(arg.modName, null);
 		}
 	}
 
@@ -52,12 +52,12 @@ public class DownloadAssetAndScene : MonoBehaviour
 	/// </summary>
 	private void LoadOnePetCallBack(BundleObj self, GameObject loadObj, string modelName)
 	{
-		self.loadObjOKCallBack -= new BundleObj.LoadObjOKCallBack(this.LoadOnePetCallBack);
-		self.timeOutCallBack -= new BundleObj.TimeOutCallBack(this.TimeOutCallBack);
+		self.loadObjOKCallBack -= this.LoadOnePetCallBack;
+		self.timeOutCallBack -= this.TimeOutCallBack;
 		this.bundleObjs.Remove(self);
-		if (this.dic.ContainsKey(modelName))
+		if (this.loadingNames.ContainsKey(modelName))
 		{
-			this.dic.Remove(modelName);
+			this.loadingNames.Remove(modelName);
 		}
 		// The pet is passed to listeners; unlike LoadPetOKCallBack, it is not saved through ModxIO
 		// and AllLoad is not called.
@@ -71,22 +71,22 @@ public class DownloadAssetAndScene : MonoBehaviour
 	{
 		for (int i = 0; i < args.Count; i++)
 		{
-			if (!this.dic.ContainsKey(args[i].modName))
+			if (!this.loadingNames.ContainsKey(args[i].modName))
 			{
 				BundleData bundleData = args[i];
 				BundleObj bundleObj = new BundleObj();
 				this.bundleObjs.Add(bundleObj);
-				this.dic.Add(args[i].modName, null);
+				this.loadingNames.Add(args[i].modName, null);
 				if (bundleData.type == BundleType.BattleField)
 				{
-					bundleObj.loadBattleFieldOKCallBack += new BundleObj.LoadBattleFieldOKCallBack(this.LoadMapOKCallBack);
-					bundleObj.timeOutCallBack += new BundleObj.TimeOutCallBack(this.TimeOutCallBack);
+					bundleObj.loadBattleFieldOKCallBack += this.LoadMapOKCallBack;
+					bundleObj.timeOutCallBack += this.TimeOutCallBack;
 					bundleObj.Load(BundleType.BattleField, bundleData.modName);
 				}
 				else if (bundleData.type == BundleType.Pet)
 				{
-					bundleObj.loadObjOKCallBack += new BundleObj.LoadObjOKCallBack(this.LoadPetOKCallBack);
-					bundleObj.timeOutCallBack += new BundleObj.TimeOutCallBack(this.TimeOutCallBack);
+					bundleObj.loadObjOKCallBack += this.LoadPetOKCallBack;
+					bundleObj.timeOutCallBack += this.TimeOutCallBack;
 					bundleObj.Load(BundleType.Pet, bundleData.modName);
 				}
 			}
@@ -109,13 +109,13 @@ public class DownloadAssetAndScene : MonoBehaviour
 
 	private void LoadPetOKCallBack(BundleObj self, GameObject loadObj, string modelName)
 	{
-		self.loadObjOKCallBack -= new BundleObj.LoadObjOKCallBack(this.LoadPetOKCallBack);
-		self.timeOutCallBack -= new BundleObj.TimeOutCallBack(this.TimeOutCallBack);
+		self.loadObjOKCallBack -= this.LoadPetOKCallBack;
+		self.timeOutCallBack -= this.TimeOutCallBack;
 		ModxIO.Ins.Save(self.model, loadObj);
 		this.bundleObjs.Remove(self);
-		if (this.dic.ContainsKey(modelName))
+		if (this.loadingNames.ContainsKey(modelName))
 		{
-			this.dic.Remove(modelName);
+			this.loadingNames.Remove(modelName);
 		}
 		if (this.bundleObjs.Count == 0)
 		{
@@ -125,20 +125,20 @@ public class DownloadAssetAndScene : MonoBehaviour
 
 	private void LoadMapOKCallBack(BundleObj self, GameObject loadObj, Texture2D lightMap)
 	{
-		self.loadBattleFieldOKCallBack -= new BundleObj.LoadBattleFieldOKCallBack(this.LoadMapOKCallBack);
-		self.timeOutCallBack -= new BundleObj.TimeOutCallBack(this.TimeOutCallBack);
+		self.loadBattleFieldOKCallBack -= this.LoadMapOKCallBack;
+		self.timeOutCallBack -= this.TimeOutCallBack;
 		ModxIO.Ins.Save(self.model, loadObj);
 		// Replaces the whole lightmap array with one entry whose far slot holds the downloaded
 		// map.
-		LightmapData[] array = new LightmapData[1];
+		LightmapData[] lightmaps = new LightmapData[1];
 		LightmapData lightmapData = new LightmapData();
 		lightmapData.lightmapFar = lightMap;
-		array[0] = lightmapData;
-		LightmapSettings.lightmaps = array;
+		lightmaps[0] = lightmapData;
+		LightmapSettings.lightmaps = lightmaps;
 		this.bundleObjs.Remove(self);
-		if (this.dic.ContainsKey(self.model))
+		if (this.loadingNames.ContainsKey(self.model))
 		{
-			this.dic.Remove(self.model);
+			this.loadingNames.Remove(self.model);
 		}
 		if (this.bundleObjs.Count == 0)
 		{
@@ -153,7 +153,7 @@ public class DownloadAssetAndScene : MonoBehaviour
 	{
 		GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.CENTER, ClientLanguageData.Instance.GetLanguage(GameLanguage.LANG_121));
 		GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
-		GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(this.ClickLoadAgain);
+		GameUI_Confirm.Ins.clickConfirmCallBack += this.ClickLoadAgain;
 		this.timeOut = true;
 	}
 
