@@ -23,10 +23,7 @@ public class ClientEvolutionCtrl
 	{
 		get
 		{
-			return this.lastId.Split(new char[]
-			{
-				','
-			});
+			return this.lastId.Split(',');
 		}
 	}
 
@@ -35,8 +32,8 @@ public class ClientEvolutionCtrl
 		get
 		{
 			// Range's upper bound is exclusive for ints, so every index is possible.
-			int num = UnityEngine.Random.Range(0, this.nextIds.Length);
-			return this.nextIds[num];
+			int index = UnityEngine.Random.Range(0, this.nextIds.Length);
+			return this.nextIds[index];
 		}
 	}
 }

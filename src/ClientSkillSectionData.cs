@@ -8,8 +8,8 @@ public class ClientSkillSectionData : ClientDataBase
     public Dictionary<string, SkillSectionCtrl> allSkillSectionsDic;
     public Dictionary<string, SkillMaterialCtrl> allMaterialDic;
 
-    private string key1 = "art_section_md5";
-    private string key2 = "art_section_nature_md5";
+    private string sectionKey = "art_section_md5";
+    private string natureKey = "art_section_nature_md5";
     /// <summary>
     /// Created on first access with a plain new, so Init is not run by this getter.
     /// </summary>
@@ -44,11 +44,11 @@ public class ClientSkillSectionData : ClientDataBase
     {
         base.LoadConfig();
        
-        TextAsset ta = (TextAsset)InitData.Instance.bundle.Load(key1);
+        TextAsset ta = (TextAsset)InitData.Instance.bundle.Load(sectionKey);
 
         this.allSkillSectionsDic = JsonUtil.DeserializeObject<Dictionary<string, SkillSectionCtrl>>(ta.text);
 
-        ta = (TextAsset)InitData.Instance.bundle.Load(key2);
+        ta = (TextAsset)InitData.Instance.bundle.Load(natureKey);
         this.allMaterialDic = JsonUtil.DeserializeObject<Dictionary<string, SkillMaterialCtrl>>(ta.text);
 
 
