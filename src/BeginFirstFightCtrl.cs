@@ -43,10 +43,9 @@ public class BeginFirstFightCtrl : MonoBehaviour
         player.transform.localRotation = Quaternion.identity;
         player.transform.localScale = Vector3.one;
         // Every child is moved to the player root's layer so the 3D camera draws the whole model.
-        Transform[] t = player.GetComponentsInChildren<Transform>();
-        foreach (Transform ts in t)
+        foreach (Transform child in player.GetComponentsInChildren<Transform>())
         {
-            ts.gameObject.layer = playerRoot.layer;
+            child.gameObject.layer = playerRoot.layer;
         }
 
         player.GetComponent<Animation>().CrossFade("Idle_1", 0.2f);
