@@ -13,7 +13,6 @@ namespace UnityEngine
         public int layer;
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
 
         internal GameObject(string name, bool asset)
